@@ -161,7 +161,7 @@ namespace Bravivia
 		
         public static string AppName = "Bravivia Accounting";
 
-        public static string AppThemes = appPath + "\\Themes\\Default";
+        public static string AppThemes = System.IO.Path.Combine(appPath, "Themes", "Default");
         public static string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
         private static bool _DebugTime = false;

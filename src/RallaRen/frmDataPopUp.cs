@@ -74,7 +74,7 @@ namespace RallaRen
             Bravivia.IniFile iniColor = new Bravivia.IniFile(Bravivia.Variables.AppThemes + "\\Color.ini");
             var iniConfigure = new IniFile(Bravivia.Variables.AppThemes + "\\Configure.ini");
 
-            panel10001.BackgroundImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\garis-popUp.png");
+            panel10001.BackgroundImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/garis-popUp.png");
 
             foreach (Control c in ctrl.Controls)
             {
@@ -97,7 +97,7 @@ namespace RallaRen
 
                     if (c.Tag == "325")
                     {
-                        c.BackgroundImage = new Bitmap(Bravivia.Variables.AppThemes + "\\FrontData\\Button\\bgCari.png");
+                        c.BackgroundImage = new Bitmap(Bravivia.Variables.AppThemes + "/FrontData/Button/bgCari.png");
                         c.Width = c.BackgroundImage.Width;
                         c.BackColor = MyFunction.HexStringToColor("#" + iniColor.IniReadValue("Color", "PanelEditFrontData"));
                     }
@@ -120,9 +120,9 @@ namespace RallaRen
                     if (b.Tag == "300")
                     {
                         b.Text = "";
-                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Baru_Normal.png");
-                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Baru_Hover.png");
-                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Baru_Down.png");
+                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Baru_Normal.png");
+                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Baru_Hover.png");
+                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Baru_Down.png");
                         // The button is sized to its normal image, so the theme's image width sets
                         // the toolbar layout.
                         b.Width = b.NormalImage.Width;
@@ -131,52 +131,52 @@ namespace RallaRen
                     if (b.Tag == "301")
                     {
                         b.Text = "";
-                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Edit_Normal.png");
-                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Edit_Hover.png");
-                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Edit_Down.png");
+                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Edit_Normal.png");
+                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Edit_Hover.png");
+                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Edit_Down.png");
                         b.Width = b.NormalImage.Width;
                     }
 
                     if (b.Tag == "302")
                     {
                         b.Text = "";
-                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Hapus_Normal.png");
-                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Hapus_Hover.png");
-                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Hapus_Down.png");
+                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Hapus_Normal.png");
+                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Hapus_Hover.png");
+                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Hapus_Down.png");
                         b.Width = b.NormalImage.Width;
                     }
 
                     if (b.Tag == "320")
                     {
                         b.Text = "";
-                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Batal_Normal.png");
-                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Batal_Hover.png");
-                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Batal_Down.png");
+                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Batal_Normal.png");
+                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Batal_Hover.png");
+                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Batal_Down.png");
                         b.Width = b.NormalImage.Width;
                     }
 
                     if (b.Tag == "321")
                     {
                         b.Text = "";
-                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Ok_Normal.png");
-                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Ok_Hover.png");
-                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\Ok_Down.png");
+                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Ok_Normal.png");
+                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Ok_Hover.png");
+                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/Ok_Down.png");
                         b.Width = b.NormalImage.Width;
                     }
 
                     if (b.Tag == "310")
                     {
                         b.Text = "";
-                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "\\FrontData\\Button\\Separator.png");
+                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "/FrontData/Button/Separator.png");
                         b.Width = b.NormalImage.Width;
                     }
 
                     if (b.Tag == "315")
                     {
                         b.Text = "";
-                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\cari_Normal.png");
-                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\cari_Hover.png");
-                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\cari_Down.png");
+                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/cari_Normal.png");
+                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/cari_Hover.png");
+                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/cari_Down.png");
                         b.Width = b.NormalImage.Width;
                     }
 
@@ -184,9 +184,9 @@ namespace RallaRen
                     if (b.Tag == "600")
                     {
                         b.Text = "";
-                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\search_normal.png");
-                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\search_hover.png");
-                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "\\DataPopup\\search_down.png");
+                        b.NormalImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/search_normal.png");
+                        b.HoverImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/search_hover.png");
+                        b.DownImage = new Bitmap(Bravivia.Variables.AppThemes + "/DataPopup/search_down.png");
                         b.Width = b.NormalImage.Width;
                     }
                 }

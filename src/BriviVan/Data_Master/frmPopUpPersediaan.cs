@@ -94,7 +94,7 @@ namespace BriviVan.Data_Master
         private void btnCari_Click(object sender, EventArgs e)
         {
             this.dataGridView1.Rows.Clear();
-            DataTable persediaan = Bravivia.CariData.Persediaan(Variables.DefaultGudang, 0, this.txtCari.Text, this.ColumnFilter);
+            DataTable persediaan = Bravivia.CariData.Persediaan(gudang, 0, this.txtCari.Text, this.ColumnFilter);
             this.InsertDataGrid(this.dataGridView1, persediaan);
         }
 
@@ -813,7 +813,7 @@ namespace BriviVan.Data_Master
             this.btnHapus.Visible = false;
             this.SetDataGridPersediaan();
             this.dataGridView1.Rows.Clear();
-            DataTable persediaan = Bravivia.CariData.Persediaan(Variables.DefaultGudang, 0, "", this.ColumnFilter);
+            DataTable persediaan = Bravivia.CariData.Persediaan(gudang, 0, "", this.ColumnFilter);
             this.InsertDataGrid(this.dataGridView1, persediaan);
         }
 
@@ -830,7 +830,7 @@ namespace BriviVan.Data_Master
             this.btnHapus.Visible = false;
             this.SetDataGridPersediaan();
             this.dataGridView1.Rows.Clear();
-            DataTable persediaan = Bravivia.CariData.Persediaan(Variables.DefaultGudang, 0, filter, this.ColumnFilter);
+            DataTable persediaan = Bravivia.CariData.Persediaan(gudang, 0, filter, this.ColumnFilter);
             this.InsertDataGrid(this.dataGridView1, persediaan);
         }
 
@@ -936,7 +936,7 @@ namespace BriviVan.Data_Master
             this.dataGridView1.Columns["QTYONHAND"].HeaderText = "Stock";
             this.dataGridView1.Columns["HARGAJUAL"].HeaderText = "Harga Jual";
             this.dataGridView1.Columns["KELOMPOK"].HeaderText = "Kelompok";
-            this.dataGridView1.Columns["Merek"].HeaderText = "Merek";
+            this.dataGridView1.Columns["MEREK"].HeaderText = "Merek";
             this.dataGridView1.Columns["NAMALOKASI"].HeaderText = "Lokasi";
             this.dataGridView1.Columns["KODESUPPLIER"].HeaderText = "Supplier";
             this.dataGridView1.Columns["NAMASUPPLIER"].HeaderText = "Supplier";
@@ -963,7 +963,7 @@ namespace BriviVan.Data_Master
         {
             IniFile file = new IniFile(Variables.AppThemes + @"\Color.ini");
             IniFile file2 = new IniFile(Variables.AppThemes + @"\Configure.ini");
-            this.panel10001.BackgroundImage = new Bitmap(Variables.AppThemes + @"\DataPopup\garis-popUp.png");
+            this.panel10001.BackgroundImage = new Bitmap(Variables.AppThemes + "/DataPopup/garis-popUp.png");
             foreach (Control control in ctrl.Controls)
             {
                 if (control.GetType() == typeof(Label))
@@ -980,7 +980,7 @@ namespace BriviVan.Data_Master
                     }
                     if (control.Tag == "325")
                     {
-                        control.BackgroundImage = new Bitmap(Variables.AppThemes + @"\FrontData\Button\bgCari.png");
+                        control.BackgroundImage = new Bitmap(Variables.AppThemes + "/FrontData/Button/bgCari.png");
                         control.Width = control.BackgroundImage.Width;
                         control.BackColor = MyFunction.HexStringToColor("#" + file.IniReadValue("Color", "PanelEditFrontData"));
                     }
@@ -998,63 +998,63 @@ namespace BriviVan.Data_Master
                     if (img.Tag == "300")
                     {
                         img.Text = "";
-                        img.NormalImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Baru_Normal.png");
-                        img.HoverImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Baru_Hover.png");
-                        img.DownImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Baru_Down.png");
+                        img.NormalImage = new Bitmap(Variables.AppThemes + "/DataPopup/Baru_Normal.png");
+                        img.HoverImage = new Bitmap(Variables.AppThemes + "/DataPopup/Baru_Hover.png");
+                        img.DownImage = new Bitmap(Variables.AppThemes + "/DataPopup/Baru_Down.png");
                         img.Width = img.NormalImage.Width;
                     }
                     if (img.Tag == "301")
                     {
                         img.Text = "";
-                        img.NormalImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Edit_Normal.png");
-                        img.HoverImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Edit_Hover.png");
-                        img.DownImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Edit_Down.png");
+                        img.NormalImage = new Bitmap(Variables.AppThemes + "/DataPopup/Edit_Normal.png");
+                        img.HoverImage = new Bitmap(Variables.AppThemes + "/DataPopup/Edit_Hover.png");
+                        img.DownImage = new Bitmap(Variables.AppThemes + "/DataPopup/Edit_Down.png");
                         img.Width = img.NormalImage.Width;
                     }
                     if (img.Tag == "302")
                     {
                         img.Text = "";
-                        img.NormalImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Hapus_Normal.png");
-                        img.HoverImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Hapus_Hover.png");
-                        img.DownImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Hapus_Down.png");
+                        img.NormalImage = new Bitmap(Variables.AppThemes + "/DataPopup/Hapus_Normal.png");
+                        img.HoverImage = new Bitmap(Variables.AppThemes + "/DataPopup/Hapus_Hover.png");
+                        img.DownImage = new Bitmap(Variables.AppThemes + "/DataPopup/Hapus_Down.png");
                         img.Width = img.NormalImage.Width;
                     }
                     if (img.Tag == "320")
                     {
                         img.Text = "";
-                        img.NormalImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Batal_Normal.png");
-                        img.HoverImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Batal_Hover.png");
-                        img.DownImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Batal_Down.png");
+                        img.NormalImage = new Bitmap(Variables.AppThemes + "/DataPopup/Batal_Normal.png");
+                        img.HoverImage = new Bitmap(Variables.AppThemes + "/DataPopup/Batal_Hover.png");
+                        img.DownImage = new Bitmap(Variables.AppThemes + "/DataPopup/Batal_Down.png");
                         img.Width = img.NormalImage.Width;
                     }
                     if (img.Tag == "321")
                     {
                         img.Text = "";
-                        img.NormalImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Ok_Normal.png");
-                        img.HoverImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Ok_Hover.png");
-                        img.DownImage = new Bitmap(Variables.AppThemes + @"\DataPopup\Ok_Down.png");
+                        img.NormalImage = new Bitmap(Variables.AppThemes + "/DataPopup/Ok_Normal.png");
+                        img.HoverImage = new Bitmap(Variables.AppThemes + "/DataPopup/Ok_Hover.png");
+                        img.DownImage = new Bitmap(Variables.AppThemes + "/DataPopup/Ok_Down.png");
                         img.Width = img.NormalImage.Width;
                     }
                     if (img.Tag == "310")
                     {
                         img.Text = "";
-                        img.NormalImage = new Bitmap(Variables.AppThemes + @"\FrontData\Button\Separator.png");
+                        img.NormalImage = new Bitmap(Variables.AppThemes + "/FrontData/Button/Separator.png");
                         img.Width = img.NormalImage.Width;
                     }
                     if (img.Tag == "315")
                     {
                         img.Text = "";
-                        img.NormalImage = new Bitmap(Variables.AppThemes + @"\DataPopup\cari_Normal.png");
-                        img.HoverImage = new Bitmap(Variables.AppThemes + @"\DataPopup\cari_Hover.png");
-                        img.DownImage = new Bitmap(Variables.AppThemes + @"\DataPopup\cari_Down.png");
+                        img.NormalImage = new Bitmap(Variables.AppThemes + "/DataPopup/cari_Normal.png");
+                        img.HoverImage = new Bitmap(Variables.AppThemes + "/DataPopup/cari_Hover.png");
+                        img.DownImage = new Bitmap(Variables.AppThemes + "/DataPopup/cari_Down.png");
                         img.Width = img.NormalImage.Width;
                     }
                     if (img.Tag == "600")
                     {
                         img.Text = "";
-                        img.NormalImage = new Bitmap(Variables.AppThemes + @"\DataPopup\search_normal.png");
-                        img.HoverImage = new Bitmap(Variables.AppThemes + @"\DataPopup\search_hover.png");
-                        img.DownImage = new Bitmap(Variables.AppThemes + @"\DataPopup\search_down.png");
+                        img.NormalImage = new Bitmap(Variables.AppThemes + "/DataPopup/search_normal.png");
+                        img.HoverImage = new Bitmap(Variables.AppThemes + "/DataPopup/search_hover.png");
+                        img.DownImage = new Bitmap(Variables.AppThemes + "/DataPopup/search_down.png");
                         img.Width = img.NormalImage.Width;
                     }
                 }

@@ -1,0 +1,6 @@
+namespace BriviVan.Data_Master
+{
+    public class frmInputPassword : System.Windows.Forms.Form
+    {
+    }
+}

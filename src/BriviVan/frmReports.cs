@@ -1,0 +1,6 @@
+namespace BriviVan
+{
+    public class frmReports : System.Windows.Forms.Form
+    {
+    }
+}
