@@ -239,6 +239,7 @@ namespace Bravivia
                 FbCommand cmd = new FbCommand();
                 cmd.Connection = con;
                 cmd.CommandText = SQLText;
+                con.Open();
                 cmd.ExecuteNonQuery();
                 FbDataAdapter da = new FbDataAdapter();
                 da.SelectCommand = cmd;

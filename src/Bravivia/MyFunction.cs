@@ -271,7 +271,7 @@ namespace Bravivia
                     int nRandom;
                     // GENJUR ids have the form "<dept>-<n>". The highest one for this department
                     // and group is read: "3-0000041" gives 41, so the next number is 42.
-                    string sDept = FirebirdAccess.GetFieldResult("select max(noindex) from GENJUR where NOINDEX LIKE '" + Variables.DefaultDept.ToString() + "-%' AND kelompok = " + KelTrans.ToString()
+                    string sDept = FirebirdAccess.GetFieldResult("select max(noindex) as noindex from GENJUR where NOINDEX LIKE '" + Variables.DefaultDept.ToString() + "-%' AND kelompok = " + KelTrans.ToString()
                         , "noindex");
                     if (sDept == null || sDept == "")
                         nRandom = 0;

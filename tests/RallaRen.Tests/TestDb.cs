@@ -1,4 +1,9 @@
+using System;
+using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Bravivia;
 using FirebirdSql.Data.FirebirdClient;
 using FirebirdSql.Data.Isql;
@@ -38,6 +43,38 @@ namespace RallaRen.Tests
                 batch.AppendSqlStatements(script);
                 batch.Execute();
             }
+        }
+
+        /// <summary>A fresh database with the start's configuration loaded, as the program does.</summary>
+        public static void Open()
+        {
+            Create();
+            Xunit.Assert.True(MyFunction.BukaTabelConfig());
+            MyFunction.SettingDefaultGudang();
+        }
+
+        /// <summary>The rows of a query as "a|b;c|d".</summary>
+        public static string Rows(string sql) =>
+            string.Join(";", FirebirdAccess.GetDataTable(sql).Rows.Cast<DataRow>()
+                .Select(r => string.Join("|", r.ItemArray.Select(v => Convert.ToString(v, CultureInfo.InvariantCulture)))));
+
+        /// <summary>Runs an action that shows a message box, closes the box and returns its text.</summary>
+        public static string CloseMessageBox(Action action)
+        {
+            string text = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                timer.Stop();
+                text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
+                box.Close();
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return text;
         }
 
         public static void Run(params string[] sql)
