@@ -12,7 +12,6 @@ if [ ! -f "$DB" ]; then
   { echo "create database '$SERVER:$DB' user 'MYDB' password '<DB_PASSWORD>';"; cat src/Database/schema.sql; } | isql-fb -q -b
 fi
 cd "$OUT"
-export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a -s "-screen 0 1280x800x24" mono RallaRen.exe
 fi

@@ -3,5 +3,4 @@
 set -e
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
-export MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1280x800x24" dotnet test RallaRen.slnx -nologo
+timeout 1800 xvfb-run -a -s "-screen 0 1280x800x24" dotnet test RallaRen.slnx -nologo
