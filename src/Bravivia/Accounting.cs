@@ -320,7 +320,7 @@ namespace Bravivia
                     }
 
                     //pembelian barang maka debit persediaannya
-                    if (_AkunPersediaan != null || _AkunPersediaan != "")
+                    if (_AkunPersediaan != null && _AkunPersediaan != "")
                     {
                         InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                     "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString() + ", 0, " +
@@ -425,7 +425,7 @@ namespace Bravivia
                         _NilaiPersediaan = MyConvert.ToDouble(drdet["QTY"].ToString()) * MyConvert.ToDouble(drdet["HARGA1"].ToString());
                     }
 
-                    if (_AkunPersediaan != null || _AkunPersediaan != "")
+                    if (_AkunPersediaan != null && _AkunPersediaan != "")
                     {
                         InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                     "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + 0 + ", " + _NilaiPersediaan.ToString() + ", " +
@@ -519,7 +519,7 @@ namespace Bravivia
                         _NilaiPersediaan = MyConvert.ToDouble(drdet["QTY"].ToString()) * MyConvert.ToDouble(drdet["HARGA1"].ToString());
                     }
 
-                    if (_AkunPersediaan != null || _AkunPersediaan != "")
+                    if (_AkunPersediaan != null && _AkunPersediaan != "")
                     {
                         InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                     "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString() + ", 0, " +
@@ -534,12 +534,12 @@ namespace Bravivia
                     if (TotalPajak > 0)
                     {
                         string InsertData4 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                           "values ('" + GenJurID + "','" + _AkunPajak + "', 0, " + TotalPajak.ToString() + ", " +
+                                           "values ('" + GenJurID + "','" + _AkunPajak + "', " + TotalPajak.ToString() + ", 0, " +
                                                        thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData4);
 
                         string InsertData5 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                             "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', " + TotalPajak.ToString() + ", 0, " +
+                                             "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', 0, " + TotalPajak.ToString() + ", " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData5);
                     }
@@ -788,7 +788,7 @@ namespace Bravivia
                             string _Akun = r["AKUN"].ToString();
                             double _Nilai = Math.Abs(MyConvert.ToDouble(r["JUMLAH"].ToString()) * MyConvert.ToDouble(r["HARGA"].ToString()));
 
-                            if (_Akun != null || _Akun != "")
+                            if (_Akun != null && _Akun != "")
                             {
                                 InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                             "values ('" + GenJurID + "','" + _Akun + "', " + 0 + ", " + _Nilai.ToString() + ", " +
@@ -807,7 +807,7 @@ namespace Bravivia
                             string _Akun = r["AKUN"].ToString();
                             double _Nilai = Math.Abs(MyConvert.ToDouble(r["JUMLAH"].ToString()) * MyConvert.ToDouble(r["HARGA"].ToString()));
 
-                            if (_Akun != null || _Akun != "")
+                            if (_Akun != null && _Akun != "")
                             {
                                 InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                             "values ('" + GenJurID + "','" + _Akun + "', " + _Nilai.ToString() + ", 0, " +
@@ -830,7 +830,7 @@ namespace Bravivia
                             string _AkunPersediaan = FirebirdAccess.MyLookup("AKUNPERSEDIAAN", "INVENTORY", "NOINDEX", r["KODEBARANG"].ToString());
                             double _NilaiPersediaan = Math.Abs(MyConvert.ToDouble(r["JUMLAH"].ToString()) * MyConvert.ToDouble(r["HARGA"].ToString()));
 
-                            if (_AkunPersediaan != null || _AkunPersediaan != "")
+                            if (_AkunPersediaan != null && _AkunPersediaan != "")
                             {
                                 string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                         "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString() + ", " + "0" + ", " +
@@ -843,7 +843,7 @@ namespace Bravivia
                             string _AkunPersediaan = FirebirdAccess.MyLookup("AKUNPERSEDIAAN", "INVENTORY", "NOINDEX", r["KODEBARANG"].ToString());
                             double _NilaiPersediaan = Math.Abs(MyConvert.ToDouble(r["JUMLAH"].ToString()) * MyConvert.ToDouble(r["HARGA"].ToString()));
 
-                            if (_AkunPersediaan != null || _AkunPersediaan != "")
+                            if (_AkunPersediaan != null && _AkunPersediaan != "")
                             {
                                 string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                         "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + "0" + ", " + _NilaiPersediaan.ToString() + ", " +

@@ -67,7 +67,8 @@ namespace Bravivia
                         double QoH = MyConvert.ToDouble(FirebirdAccess.GetFieldResult(SQLU, "stock"));
                         Persediaan.UpdateStokPerGudang(DR2["kodebarang"].ToString(), DR2["GUDANG"].ToString(), QoH);
 
-                        double Harga = Persediaan.GetHargaSatuanDasar(DR2["KODEBARANG"].ToString(), DR2["SATUAN"].ToString(),
+                        double Harga = Persediaan.GetHargaSatuanDasar(FirebirdAccess.MyLookup("kode", "inventory", "noindex", DR2["KODEBARANG"].ToString()),
+                                        FirebirdAccess.MyLookup("kode", "uom", "noindex", DR2["SATUAN"].ToString()),
                                         MyConvert.ToDouble(DR2["HARGA"].ToString()), -1);
                         Persediaan.UpdateInventory(DR2["kodebarang"].ToString(),
                                                 Persediaan.GetStockPersediaan(DR2["kodebarang"].ToString(), "-1"), Harga,
@@ -127,7 +128,8 @@ namespace Bravivia
                         double QoH3 = MyConvert.ToDouble(FirebirdAccess.GetFieldResult(SQLU3, "stock"));
                         Persediaan.UpdateStokPerGudang(DR2["kodebarang"].ToString(), DR2["GUDANG2"].ToString(), QoH3);
 
-                        double Harga3 = Persediaan.GetHargaSatuanDasar(DR2["KODEBARANG"].ToString(), DR2["SATUAN"].ToString(),
+                        double Harga3 = Persediaan.GetHargaSatuanDasar(FirebirdAccess.MyLookup("kode", "inventory", "noindex", DR2["KODEBARANG"].ToString()),
+                                        FirebirdAccess.MyLookup("kode", "uom", "noindex", DR2["SATUAN"].ToString()),
                                         MyConvert.ToDouble(DR2["HARGA"].ToString()), -1);
                         Persediaan.UpdateInventory(DR2["kodebarang"].ToString(),
                                                 Persediaan.GetStockPersediaan(DR2["kodebarang"].ToString(), "-1"), Harga3,
@@ -358,7 +360,7 @@ namespace Bravivia
                     {
                         FirebirdAccess.RunQuery("insert into PENJUALAN_DETAIL_RINCIAN(noindex,indextable,nojurnal,kodebarang,gudang,indexmutasi,jumlah,hargapokok) " +
                             "values ('" + NoIndex + "', " + TableID.ToString() + ", '" + GenJurID + "', '" + KodeBarang + "','" + Gudang + "','" + DR["noindex"].ToString() + "'," +
-                            (Masuk + terjual).ToString() + "," + DR["hargapokok"].ToString() + " )");
+                            (Masuk + terjual - Keluar2).ToString() + "," + DR["hargapokok"].ToString() + " )");
                     }
                     else
                     {

@@ -56,7 +56,8 @@ namespace RallaRen.Tests
         static void Purchase(string j)
         {
             TestDb.Run("insert into PEMBELIAN (NOINDEX, NOJURNAL, AKUNPEMBELIAN, AKUNBIAYA, AKUNDISKON, TOTAL_PEMBELIAN, TOTAL_BIAYA, DISKON_NOMINAL) values ('P" + j + "', '" + j + "', '2-110', '6-200', '4-300', 1045, 50, 5)",
-                "insert into PEMBELIAN_DETAIL (NOINDEX, INDEXPEMBELIAN, KODEBARANG, QTY, HARGA1, DISKON, DISKON_CURRENCY, IDPAJAK) values ('D" + j + "', 'P" + j + "', '1-1', 10, 100, 10, 2, 'T1')");
+                "insert into PEMBELIAN_DETAIL (NOINDEX, INDEXPEMBELIAN, KODEBARANG, QTY, HARGA1, DISKON, DISKON_CURRENCY, IDPAJAK) values ('D" + j + "', 'P" + j + "', '1-1', 10, 100, 10, 2, 'T1')",
+                "insert into PEMBELIAN_DETAIL (NOINDEX, INDEXPEMBELIAN, KODEBARANG, QTY, HARGA1) values ('X" + j + "', 'P" + j + "', '1-3', 1, 50)");
         }
 
         [Fact]
@@ -98,13 +99,14 @@ namespace RallaRen.Tests
                         "values ('S" + j + "', '" + j + "', '1-120', 1100, '4-400', 20, '5-300', 10, '4-500', 5, '4-600', 3, '2-300', 10)",
                     "insert into PENJUALAN_DETAIL (NOINDEX, INDEXPENJUALAN, KODEBARANG, QTY, HARGA1, IDPAJAK) values ('D" + j + "', 'S" + j + "', '1-1', 2, 250, 'T1')");
             TestDb.Run("insert into PENJUALAN_DETAIL (NOINDEX, INDEXPENJUALAN, KODEBARANG, QTY, HARGA1, APOTEK_ISRACIK) values ('R1', 'SJ1', '1-9', 1, 0, 1)",
+                "insert into PENJUALAN_DETAIL (NOINDEX, INDEXPENJUALAN, KODEBARANG, QTY, HARGA1) values ('X2', 'SJ2', '1-2', 1, 70)",
                 "insert into APOTEK_RACIKAN (NOINDEX, NOJURNAL, IDBARANG) values ('RC1', 'J1', '1-9')",
                 "insert into APOTEK_RACIKANDETAIL (NOINDEX, IDRACIKAN, IDBARANG, JUMLAH, HARGA, DISC) values ('RD1', 'RC1', '1-2', 3, 100, 10)");
 
             Accounting.PostingJurnalKhususPenjualan("J1");
             Accounting.PostingJurnalKhususReturPenjualan("J2");
             Assert.Equal("1-120|50|0;1-120|110|0;1-120|1100|0;2-150|0|50;2-300|0|110;4-100|0|500;4-101|0|270;4-400|0|20;4-500|0|5;4-600|0|3;5-300|10|0", Journal("J1"));
-            Assert.Equal("1-120|0|1100;1-120|50|0;2-150|0|50;4-110|500|0;4-400|20|0;4-500|5|0;4-600|3|0;5-300|0|10", Journal("J2"));
+            Assert.Equal("1-120|0|50;1-120|0|1100;2-150|50|0;4-110|500|0;4-400|20|0;4-500|5|0;4-600|3|0;5-300|0|10", Journal("J2"));
         }
 
         [Fact]
@@ -127,6 +129,8 @@ namespace RallaRen.Tests
             foreach (var j in new[] { "J1", "J2", "J3" })
                 TestDb.Run("insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, JUMLAH, HARGA, AKUN) values ('" + j + "', '1-1', 2, 100, '5-900')",
                     "insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, JUMLAH, HARGA, AKUN) values ('" + j + "', '1-1', -1, 100, '5-900')");
+            TestDb.Run("insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, JUMLAH, HARGA) values ('J3', '1-1', 1, 66)",
+                "insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, JUMLAH, HARGA, AKUN) values ('J2', '1-3', -1, 66, '5-900')");
             Accounting.PostingJurnalKhususPersediaan("J1");
             Accounting.PostingJurnalKhususPersediaan("J2");
             Accounting.PostingJurnalKhususPersediaan("J3");

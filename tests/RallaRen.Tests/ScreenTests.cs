@@ -91,16 +91,20 @@ namespace RallaRen.Tests
         }
 
         [Fact]
-        public void UnitPickListFiltersAndHandsBackTheUnit()
+        public void UnitPickListFiltersNarrowsAndHandsBackTheUnit()
         {
             MakeData();
             using (var form = new frmPopUpPersediaan())
             {
+                TestDb.Run("insert into UOM (NOINDEX, INDEXTABLE, KODE, NAMA, ISSATUANDASAR) values ('1-3', 3, 'BTL', 'Botol', 1)");
                 form.RunDataSatuan("ISSATUANDASAR = 1");
+                Assert.Equal(2, form.dataGridView1.Rows.Count);
+                Get<TextBox>(form, "txtCari").Text = "bt";
+                Press(form, "txtCari_KeyDown", Keys.Return);
                 Assert.Equal(1, form.dataGridView1.Rows.Count);
-                Get<ButtonImg>(form, "btnOk").PerformClick();
+                Press(form, "txtCari_KeyDown", Keys.Return);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.Equal("1-1", frmPopUpPersediaan.noindex);
+                Assert.Equal("1-3", frmPopUpPersediaan.noindex);
             }
         }
 

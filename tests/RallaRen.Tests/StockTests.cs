@@ -45,6 +45,18 @@ namespace RallaRen.Tests
         }
 
         [Fact]
+        public void ASaleAfterAnUnpostingTakesFromALotOnlyWhatItSold()
+        {
+            Open();
+            Persediaan.UpdateTerjualMutasiPersediaan("J3", "1-1", "1-1", 8);
+            Persediaan.UpdateTerjualMutasiPersediaan("J4", "1-1", "1-1", 5);
+            Persediaan.UnpostingPersediaan("J3", 5);
+            Persediaan.UpdateTerjualMutasiPersediaan("J5", "1-1", "1-1", 10);
+            Assert.Equal("1-1|J1|10|0|10|100;1-2|J2|10|0|5|120", TestDb.Rows(Lots));
+            Assert.Equal("1-1|8|100;1-2|2|120", TestDb.Rows("select indexmutasi, jumlah, hargapokok from penjualan_detail_rincian where nojurnal = 'J5' order by indextable"));
+        }
+
+        [Fact]
         public void CostFollowsTheItemsCostingMethod()
         {
             Open(1);
@@ -75,14 +87,15 @@ namespace RallaRen.Tests
             Open();
             Persediaan.UpdateMutasiPersediaan("J3", "1-1", "1-1", 0, 15, 0, 0, 150);
             Persediaan.UpdateTerjualMutasiPersediaan("J3", "1-1", "1-1", 15);
-            TestDb.Run("insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, JUMLAH, HARGA, GUDANG) values ('J3', '1-1', -15, 150, '1-1')",
+            TestDb.Run("update INVENTORY set QTYSATUANPENGALI = 24",
+                "insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, SATUAN, JUMLAH, HARGA, GUDANG) values ('J3', '1-1', '1-2', -1, 384000, '1-1')",
                 "insert into JURNAL2 (GENJURID, ACC_CODE, DEBIT, KREDIT, TAHUN, BULAN, TAHUNBULAN) values ('J3', '1-120', 2250, 0, 2026, 3, 202603)",
                 "insert into NERACA (ACC_CODE, DEBIT, KREDIT, TAHUN, BULAN, TAHUNBULAN) values ('1-120', 2250, 0, 2026, 3, 202603)");
 
             Persediaan.UnpostingPersediaan("J3", 5);
             Assert.Equal("1-1|J1|10|0|0|100;1-2|J2|10|0|0|120;1-3|||||", TestDb.Rows(Lots));
             Assert.Equal("1-1|1-1|20", TestDb.Rows("select kodebarang, gudang, stock from stockpergudang"));
-            Assert.Equal("20|150|100", TestDb.Rows("select qtyonhand, hargabeli, hargapokok from inventory"));
+            Assert.Equal("20|16000|100", TestDb.Rows("select qtyonhand, hargabeli, hargapokok from inventory"));
             Assert.Equal("1-120|0|0;3-200|0|0", TestDb.Rows("select acc_code, debit, kredit from neraca order by acc_code"));
             Assert.Equal("", TestDb.Rows("select * from jurnal2 where genjurid is not null"));
         }
@@ -93,12 +106,13 @@ namespace RallaRen.Tests
             Open();
             Persediaan.UpdateMutasiPersediaan("J3", "1-1", "1-1", 0, 4, 0, 0, 0);
             Persediaan.UpdateMutasiPersediaan("J3", "1-1", "1-2", 4, 0, 100, 0, 0);
-            TestDb.Run("insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, JUMLAH, HARGA, GUDANG, GUDANG2) values ('J3', '1-1', 4, 100, '1-1', '1-2')",
+            TestDb.Run("insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, JUMLAH, HARGA, GUDANG, GUDANG2, SATUAN) values ('J3', '1-1', 4, 1200, '1-1', '1-2', '1-2')",
                 "insert into HISTORY_SERIAL (KODEBARANG, SERIAL, GUDANG, NOJURNALTRANSFER, ISTRANSFERGUDANG) values ('1-1', 'SN1', '1-2', 'J3', 1)",
                 "insert into SALDOAWAL_PERSEDIAAN (GENJURID, IDBARANG, IDGUDANG, IDSATUAN, HPP) values ('J1', '1-1', '1-1', '1-1', 100)");
             Persediaan.UnpostingPersediaan("J3", 53);
             Assert.Equal("1-1|1-1|20;1-1|1-2|0", TestDb.Rows("select kodebarang, gudang, stock from stockpergudang order by gudang"));
             Assert.Equal("1-1|0|", TestDb.Rows("select gudang, istransfergudang, nojurnaltransfer from history_serial"));
+            Assert.Equal("100", TestDb.Rows("select hargabeli from inventory"));
 
             Persediaan.UnpostingPersediaan("J1", 91);
             Assert.Equal("1-1|1-1|10;1-1|1-2|0", TestDb.Rows("select kodebarang, gudang, stock from stockpergudang order by gudang"));

@@ -93,6 +93,11 @@ namespace BriviVan.Data_Master
 
         private void btnCari_Click(object sender, EventArgs e)
         {
+            if (this.dataGridView1.DataSource != null)
+            {
+                this.CariDataGrid();
+                return;
+            }
             this.dataGridView1.Rows.Clear();
             DataTable persediaan = Bravivia.CariData.Persediaan(gudang, 0, this.txtCari.Text, this.ColumnFilter);
             this.InsertDataGrid(this.dataGridView1, persediaan);
