@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Bravivia
@@ -122,7 +123,7 @@ namespace Bravivia
             {
                 //posting jurnal kasmasuk
                 string InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurID + "','" + dr["AKUNPENERIMA"].ToString() + "', " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString() + ", 0, " +
+                                    "values ('" + GenJurID + "','" + dr["AKUNPENERIMA"].ToString() + "', " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData);
 
@@ -133,7 +134,7 @@ namespace Bravivia
                 foreach (DataRow dd in tblKasMsk_Detail.Rows)
                 {
                     string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                         "values ('" + GenJurID + "','" + dd["KODEAKUN"].ToString() + "', 0, " + Math.Abs(MyConvert.ToDouble(dd["JUMLAH"].ToString())).ToString() + ", " +
+                                         "values ('" + GenJurID + "','" + dd["KODEAKUN"].ToString() + "', 0, " + Math.Abs(MyConvert.ToDouble(dd["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", " +
                                                     thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData2);
                 }
@@ -151,7 +152,7 @@ namespace Bravivia
             {
                 //posting jurnal kasmasuk
                 string InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurID + "','" + AkunPenting.AkunPiutangGiro + "', " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString() + ", 0, " +
+                                    "values ('" + GenJurID + "','" + AkunPenting.AkunPiutangGiro + "', " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData);
 
@@ -162,7 +163,7 @@ namespace Bravivia
                 foreach (DataRow dd in tblKasMsk_Detail.Rows)
                 {
                     string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                         "values ('" + GenJurID + "','" + dd["KODEAKUN"].ToString() + "', 0, " + Math.Abs(MyConvert.ToDouble(dd["JUMLAH"].ToString())).ToString() + ", " +
+                                         "values ('" + GenJurID + "','" + dd["KODEAKUN"].ToString() + "', 0, " + Math.Abs(MyConvert.ToDouble(dd["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", " +
                                                     thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData2);
                 }
@@ -180,13 +181,13 @@ namespace Bravivia
             {
                 //posting jurnal kasmasuk
                 string InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurIDKasMasuk + "','" + AkunPenting.AkunPiutangGiro + "', 0, " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString() + ", " +
+                                    "values ('" + GenJurIDKasMasuk + "','" + AkunPenting.AkunPiutangGiro + "', 0, " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData);
 
                 //posting jurnal kasmasuk
                 string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurIDKasMasuk + "','" + dr["AKUNPENERIMA"].ToString() + "', " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString() + ", 0, " +
+                                    "values ('" + GenJurIDKasMasuk + "','" + dr["AKUNPENERIMA"].ToString() + "', " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData2);
             }
@@ -203,7 +204,7 @@ namespace Bravivia
             {
                 //posting jurnal kaskeluar
                 string InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurID + "','" + dr["AKUNKELUARDARI"].ToString() + "', 0, " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString() + ", " +
+                                    "values ('" + GenJurID + "','" + dr["AKUNKELUARDARI"].ToString() + "', 0, " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", " +
                                                     thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData);
 
@@ -214,7 +215,7 @@ namespace Bravivia
                 foreach (DataRow dd in tblKasMsk_Detail.Rows)
                 {
                     string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                         "values ('" + GenJurID + "','" + dd["KODEAKUN"].ToString() + "', " + Math.Abs(MyConvert.ToDouble(dd["JUMLAH"].ToString())).ToString() + ", 0, " +
+                                         "values ('" + GenJurID + "','" + dd["KODEAKUN"].ToString() + "', " + Math.Abs(MyConvert.ToDouble(dd["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData2);
                 }
@@ -232,7 +233,7 @@ namespace Bravivia
             {
                 //posting jurnal kaskeluar
                 string InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurID + "','" + AkunPenting.AkunHutangGiro + "', 0, " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString() + ", " +
+                                    "values ('" + GenJurID + "','" + AkunPenting.AkunHutangGiro + "', 0, " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", " +
                                                     thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData);
 
@@ -243,7 +244,7 @@ namespace Bravivia
                 foreach (DataRow dd in tblKasMsk_Detail.Rows)
                 {
                     string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                         "values ('" + GenJurID + "','" + dd["KODEAKUN"].ToString() + "', " + Math.Abs(MyConvert.ToDouble(dd["JUMLAH"].ToString())).ToString() + ", 0, " +
+                                         "values ('" + GenJurID + "','" + dd["KODEAKUN"].ToString() + "', " + Math.Abs(MyConvert.ToDouble(dd["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData2);
                 }
@@ -262,13 +263,13 @@ namespace Bravivia
             {
                 //posting jurnal kaskeluar
                 string InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurIDKasKeluar + "','" + AkunPenting.AkunHutangGiro + "', " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString() + ", 0, " +
+                                    "values ('" + GenJurIDKasKeluar + "','" + AkunPenting.AkunHutangGiro + "', " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                     thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData);
 
                 //posting jurnal kaskeluar
                 string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                  "values ('" + GenJurIDKasKeluar + "','" + dr["AKUNKELUARDARI"].ToString() + "', 0, " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString() + ", " +
+                                  "values ('" + GenJurIDKasKeluar + "','" + dr["AKUNKELUARDARI"].ToString() + "', 0, " + Math.Abs(MyConvert.ToDouble(dr["JUMLAH"].ToString())).ToString(CultureInfo.InvariantCulture) + ", " +
                                                   thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData2);
             }
@@ -323,7 +324,7 @@ namespace Bravivia
                     if (_AkunPersediaan != null && _AkunPersediaan != "")
                     {
                         InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString() + ", 0, " +
+                                    "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                     thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -338,18 +339,21 @@ namespace Bravivia
                         {
                             case true:
                                 string InsertData3 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                    "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + TotalPajak.ToString() + ",  0, " +
+                                                    "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ",  0, " +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData3);
+                                FirebirdAccess.RunQuery("Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
+                                                   "values ('" + GenJurID + "','" + dr["AKUNPEMBELIAN"].ToString() + "', 0, " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ", " +
+                                                               thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")");
                                 break;
                             case false:
                                 string InsertData4 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                   "values ('" + GenJurID + "','" + _AkunPajak + "', 0, " + TotalPajak.ToString() + ", " +
+                                                   "values ('" + GenJurID + "','" + _AkunPajak + "', " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                                thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData4);
 
                                 string InsertData5 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                     "values ('" + GenJurID + "','" + dr["AKUNPEMBELIAN"].ToString() + "', " + TotalPajak.ToString() + ", 0, " +
+                                                     "values ('" + GenJurID + "','" + dr["AKUNPEMBELIAN"].ToString() + "', 0, " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData5);
                                 break;
@@ -360,7 +364,7 @@ namespace Bravivia
                 if (MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()) > 0)
                 {
                     string InsertData6 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["AKUNBIAYA"].ToString() + "', " + MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()).ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + dr["AKUNBIAYA"].ToString() + "', " + MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 0 + "," + thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData6);
                 }
@@ -368,13 +372,13 @@ namespace Bravivia
                 {
                     string InsertData7 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                                  "values ('" + GenJurID + "','" + dr["AKUNDISKON"].ToString() + "', " + 0 + ", " +
-                                                                 MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()).ToString() + "," +
+                                                                 MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()).ToString(CultureInfo.InvariantCulture) + "," +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData7);
                 }
                 string InsertData8 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                                 "values ('" + GenJurID + "','" + dr["AKUNPEMBELIAN"].ToString() + "', " + 0 + ", " +
-                                                                MyConvert.ToDouble(dr["TOTAL_PEMBELIAN"].ToString()).ToString() + "," +
+                                                                MyConvert.ToDouble(dr["TOTAL_PEMBELIAN"].ToString()).ToString(CultureInfo.InvariantCulture) + "," +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData8);
             }
@@ -428,7 +432,7 @@ namespace Bravivia
                     if (_AkunPersediaan != null && _AkunPersediaan != "")
                     {
                         InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + 0 + ", " + _NilaiPersediaan.ToString() + ", " +
+                                    "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + 0 + ", " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", " +
                                                     thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -440,12 +444,12 @@ namespace Bravivia
                     if (TotalPajak > 0)
                     {
                         string InsertData4 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                           "values ('" + GenJurID + "','" + _AkunPajak + "', " + TotalPajak.ToString() + ", 0, " +
+                                           "values ('" + GenJurID + "','" + _AkunPajak + "', 0, " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ", " +
                                                        thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData4);
 
                         string InsertData5 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                             "values ('" + GenJurID + "','" + dr["AKUNPEMBELIAN"].ToString() + "', 0, " + TotalPajak.ToString() + ", " +
+                                             "values ('" + GenJurID + "','" + dr["AKUNPEMBELIAN"].ToString() + "', " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData5);
                     }
@@ -454,20 +458,20 @@ namespace Bravivia
                 {
                     string InsertData6 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                                  "values ('" + GenJurID + "','" + dr["AKUNBIAYA"].ToString() + "', " + 0 + ", " +
-                                                                MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()).ToString() + "," +
+                                                                MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()).ToString(CultureInfo.InvariantCulture) + "," +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData6);
                 }
                 if (MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()) > 0)
                 {
                     string InsertData7 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["AKUNDISKON"].ToString() + "', " + MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()).ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + dr["AKUNDISKON"].ToString() + "', " + MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 0 + "," +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData7);
                 }
                 string InsertData8 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                "values ('" + GenJurID + "','" + dr["AKUNPEMBELIAN"].ToString() + "', " + MyConvert.ToDouble(dr["TOTAL_PEMBELIAN"].ToString()).ToString() + ", " +
+                                                "values ('" + GenJurID + "','" + dr["AKUNPEMBELIAN"].ToString() + "', " + MyConvert.ToDouble(dr["TOTAL_PEMBELIAN"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 0 + "," +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData8);
@@ -522,7 +526,7 @@ namespace Bravivia
                     if (_AkunPersediaan != null && _AkunPersediaan != "")
                     {
                         InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString() + ", 0, " +
+                                    "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                     thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -534,12 +538,12 @@ namespace Bravivia
                     if (TotalPajak > 0)
                     {
                         string InsertData4 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                           "values ('" + GenJurID + "','" + _AkunPajak + "', " + TotalPajak.ToString() + ", 0, " +
+                                           "values ('" + GenJurID + "','" + _AkunPajak + "', " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                        thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData4);
 
                         string InsertData5 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                             "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', 0, " + TotalPajak.ToString() + ", " +
+                                             "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', 0, " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ", " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData5);
                     }
@@ -547,7 +551,7 @@ namespace Bravivia
                 if (MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()) > 0)
                 {
                     string InsertData6 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["AKUNBIAYA"].ToString() + "', " + MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()).ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + dr["AKUNBIAYA"].ToString() + "', " + MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 0 + "," + thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData6);
                 }
@@ -555,7 +559,7 @@ namespace Bravivia
                 {
                     string InsertData7 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                                  "values ('" + GenJurID + "','" + dr["AKUNDISKON"].ToString() + "', 0, " +
-                                                                MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()).ToString() + ", " +
+                                                                MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData7);
                 }
@@ -563,7 +567,7 @@ namespace Bravivia
                 if (MyConvert.ToDouble(dr["APOTEK_TOTALTUSLAH"].ToString()) > 0)
                 {
                     string InsertData7 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["APOTEK_AKUNTUSLAH"].ToString() + "', " + MyConvert.ToDouble(dr["APOTEK_TOTALTUSLAH"].ToString()).ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + dr["APOTEK_AKUNTUSLAH"].ToString() + "', " + MyConvert.ToDouble(dr["APOTEK_TOTALTUSLAH"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 0 + "," +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData7);
@@ -571,7 +575,7 @@ namespace Bravivia
                 if (MyConvert.ToDouble(dr["APOTEK_TOTALEMBALASE"].ToString()) > 0)
                 {
                     string InsertData7 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["APOTEK_AKUNEMBALASE"].ToString() + "', " + MyConvert.ToDouble(dr["APOTEK_TOTALEMBALASE"].ToString()).ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + dr["APOTEK_AKUNEMBALASE"].ToString() + "', " + MyConvert.ToDouble(dr["APOTEK_TOTALEMBALASE"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 0 + "," +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData7);
@@ -579,7 +583,7 @@ namespace Bravivia
                 #endregion
 
                 string InsertData8 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', 0, " + MyConvert.ToDouble(dr["TOTAL_PENJUALAN"].ToString()).ToString() + ", " +
+                                                "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', 0, " + MyConvert.ToDouble(dr["TOTAL_PENJUALAN"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData8);
             }
@@ -622,7 +626,7 @@ namespace Bravivia
                             if (_AkunPendapatan != null && _AkunPendapatan != "")
                             {
                                 string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                        "values ('" + GenJurID + "','" + _AkunPendapatan + "', 0, " + _NilaiPendapatan.ToString() + ", " +
+                                        "values ('" + GenJurID + "','" + _AkunPendapatan + "', 0, " + _NilaiPendapatan.ToString(CultureInfo.InvariantCulture) + ", " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData2);
                             }
@@ -678,7 +682,7 @@ namespace Bravivia
                         if (_AkunPendapatan != null && _AkunPendapatan != "")
                         {
                             InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                    "values ('" + GenJurID + "','" + _AkunPendapatan + "', 0, " + _NilaiPendapatan.ToString() + ", " +
+                                    "values ('" + GenJurID + "','" + _AkunPendapatan + "', 0, " + _NilaiPendapatan.ToString(CultureInfo.InvariantCulture) + ", " +
                                                     thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                             FirebirdAccess.RunQuery(InsertData);
                         }
@@ -698,12 +702,12 @@ namespace Bravivia
                         if (TotalPajak > 0)
                         {
                             string InsertData4 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                               "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', " + TotalPajak.ToString() + ", 0, " +
+                                               "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                            thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                             FirebirdAccess.RunQuery(InsertData4);
 
                             string InsertData5 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + _AkunPajak + "', 0, " + TotalPajak.ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + _AkunPajak + "', 0, " + TotalPajak.ToString(CultureInfo.InvariantCulture) + ", " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                             FirebirdAccess.RunQuery(InsertData5);
                         }
@@ -713,14 +717,14 @@ namespace Bravivia
                 if (MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()) > 0)
                 {
                     string InsertData6 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["AKUNBIAYA"].ToString() + "', 0, " + MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()).ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + dr["AKUNBIAYA"].ToString() + "', 0, " + MyConvert.ToDouble(dr["TOTAL_BIAYA"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData6);
                 }
                 if (MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()) > 0)
                 {
                     string InsertData7 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["AKUNDISKON"].ToString() + "', " + MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()).ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + dr["AKUNDISKON"].ToString() + "', " + MyConvert.ToDouble(dr["DISKON_NOMINAL"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 0 + "," +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData7);
@@ -729,14 +733,14 @@ namespace Bravivia
                 if (MyConvert.ToDouble(dr["APOTEK_TOTALTUSLAH"].ToString()) > 0)
                 {
                     string InsertData7 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["APOTEK_AKUNTUSLAH"].ToString() + "', 0, " + MyConvert.ToDouble(dr["APOTEK_TOTALTUSLAH"].ToString()).ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + dr["APOTEK_AKUNTUSLAH"].ToString() + "', 0, " + MyConvert.ToDouble(dr["APOTEK_TOTALTUSLAH"].ToString()).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData7);
                 }
                 if (MyConvert.ToDouble(dr["APOTEK_TOTALEMBALASE"].ToString()) > 0)
                 {
                     string InsertData7 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["APOTEK_AKUNEMBALASE"].ToString() + "', 0, " + MyConvert.ToDouble(dr["APOTEK_TOTALEMBALASE"].ToString()).ToString() + "," +
+                                                 "values ('" + GenJurID + "','" + dr["APOTEK_AKUNEMBALASE"].ToString() + "', 0, " + MyConvert.ToDouble(dr["APOTEK_TOTALEMBALASE"].ToString()).ToString(CultureInfo.InvariantCulture) + "," +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData7);
                 }
@@ -747,19 +751,19 @@ namespace Bravivia
                                         MyConvert.ToDouble(dr["PERSEN_CHARGE"].ToString())) / 100;
 
                     string InsertData5 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                 "values ('" + GenJurID + "','" + dr["AKUN_CHARGE"].ToString() + "', 0, " + pb1.ToString() + ", " +
+                                                 "values ('" + GenJurID + "','" + dr["AKUN_CHARGE"].ToString() + "', 0, " + pb1.ToString(CultureInfo.InvariantCulture) + ", " +
                                                                 thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData5);
 
                     string InsertData4 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                   "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', " + pb1.ToString() + ", 0, " +
+                                                   "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', " + pb1.ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                                thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData4);
                 }
 
                 string InsertData8 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                                 "values ('" + GenJurID + "','" + dr["AKUNPENJUALAN"].ToString() + "', " +
-                                                                MyConvert.ToDouble(dr["TOTAL_PENJUALAN"].ToString()).ToString() + ", 0, " +
+                                                                MyConvert.ToDouble(dr["TOTAL_PENJUALAN"].ToString()).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData8);
             }
@@ -791,13 +795,13 @@ namespace Bravivia
                             if (_Akun != null && _Akun != "")
                             {
                                 InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                            "values ('" + GenJurID + "','" + _Akun + "', " + 0 + ", " + _Nilai.ToString() + ", " +
+                                            "values ('" + GenJurID + "','" + _Akun + "', " + 0 + ", " + _Nilai.ToString(CultureInfo.InvariantCulture) + ", " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData);
 
                                 string Insertdata2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                             "values ('" + GenJurID + "','" + FirebirdAccess.MyLookup("AKUNPERSEDIAAN", "INVENTORY",
-                                            "NOINDEX", r["KODEBARANG"].ToString()) + "', " + _Nilai.ToString() + ", " + "0" + ", " +
+                                            "NOINDEX", r["KODEBARANG"].ToString()) + "', " + _Nilai.ToString(CultureInfo.InvariantCulture) + ", " + "0" + ", " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(Insertdata2);
                             }
@@ -810,13 +814,13 @@ namespace Bravivia
                             if (_Akun != null && _Akun != "")
                             {
                                 InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                            "values ('" + GenJurID + "','" + _Akun + "', " + _Nilai.ToString() + ", 0, " +
+                                            "values ('" + GenJurID + "','" + _Akun + "', " + _Nilai.ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData);
 
                                 string Insertdata2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
                                             "values ('" + GenJurID + "','" + FirebirdAccess.MyLookup("AKUNPERSEDIAAN", "INVENTORY",
-                                            "NOINDEX", r["KODEBARANG"].ToString()) + "', " + "0" + ", " + _Nilai.ToString() + ", " +
+                                            "NOINDEX", r["KODEBARANG"].ToString()) + "', " + "0" + ", " + _Nilai.ToString(CultureInfo.InvariantCulture) + ", " +
                                                             thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(Insertdata2);
                             }
@@ -833,9 +837,14 @@ namespace Bravivia
                             if (_AkunPersediaan != null && _AkunPersediaan != "")
                             {
                                 string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                        "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString() + ", " + "0" + ", " +
+                                        "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", " + "0" + ", " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData2);
+
+                                InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
+                                        "values ('" + GenJurID + "','" + r["AKUN"].ToString() + "', 0, " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", " +
+                                                        thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
+                                FirebirdAccess.RunQuery(InsertData);
                             }
                         }
                         else
@@ -846,9 +855,14 @@ namespace Bravivia
                             if (_AkunPersediaan != null && _AkunPersediaan != "")
                             {
                                 string InsertData2 = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                        "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + "0" + ", " + _NilaiPersediaan.ToString() + ", " +
+                                        "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + "0" + ", " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData2);
+
+                                InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
+                                        "values ('" + GenJurID + "','" + r["AKUN"].ToString() + "', " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", 0, " +
+                                                        thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
+                                FirebirdAccess.RunQuery(InsertData);
                             }
                         }
                         break;
@@ -875,14 +889,14 @@ namespace Bravivia
                 if (selisih >= 0)
                 {
                     string InsertData = "Insert Into Jurnal2(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                        "values ('" + GenJurID + "','" + akun + "', " + Math.Abs(selisih).ToString() + ", 0, " +
+                                        "values ('" + GenJurID + "','" + akun + "', " + Math.Abs(selisih).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                        dr["tahun"].ToString() + ", " + dr["bulan"].ToString() + ", " + dr["tahunbulan"].ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData);
                 }
                 else
                 {
                     string InsertData = "Insert Into Jurnal2(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                        "values ('" + GenJurID + "','" + akun + "',0, " + Math.Abs(selisih).ToString() + ", " +
+                                        "values ('" + GenJurID + "','" + akun + "',0, " + Math.Abs(selisih).ToString(CultureInfo.InvariantCulture) + ", " +
                                                        dr["tahun"].ToString() + ", " + dr["bulan"].ToString() + ", " + dr["tahunbulan"].ToString() + ")";
                     FirebirdAccess.RunQuery(InsertData);
                 }
@@ -934,13 +948,13 @@ namespace Bravivia
                     if (MyConvert.ToInt32(FirebirdAccess.GetFieldResult("select count (*) as jumlah from neraca where acc_code = '" + _Akun + "' and tahunbulan = " + GenNeraca.ToString(), "jumlah")) == 0)
                     {
                         string InsertData = "Insert Into neraca(acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                            "values ('" + _Akun + "', " + Math.Abs(_selisih).ToString() + ", 0, " +
+                                            "values ('" + _Akun + "', " + Math.Abs(_selisih).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                            tahun.ToString() + ", " + bulan.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
                     else
                     {
-                        string InsertData = "Update neraca set debit = " + Math.Abs(_selisih).ToString() + ", kredit = 0 " +
+                        string InsertData = "Update neraca set debit = " + Math.Abs(_selisih).ToString(CultureInfo.InvariantCulture) + ", kredit = 0 " +
                                             "where acc_code = '" + _Akun + "' and tahunbulan = " + GenNeraca.ToString();
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -950,13 +964,13 @@ namespace Bravivia
                     if (MyConvert.ToInt32(FirebirdAccess.GetFieldResult("select count (*) as jumlah from neraca where acc_code = '" + _Akun + "' and tahunbulan = " + GenNeraca.ToString(), "jumlah")) == 0)
                     {
                         string InsertData = "Insert Into neraca(acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                            "values ('" + _Akun + "', 0, " + Math.Abs(_selisih).ToString() + ", " +
+                                            "values ('" + _Akun + "', 0, " + Math.Abs(_selisih).ToString(CultureInfo.InvariantCulture) + ", " +
                                                            tahun.ToString() + ", " + bulan.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
                     else
                     {
-                        string InsertData = "Update neraca set debit = 0, kredit = " + Math.Abs(_selisih).ToString() + " " +
+                        string InsertData = "Update neraca set debit = 0, kredit = " + Math.Abs(_selisih).ToString(CultureInfo.InvariantCulture) + " " +
                                             "where acc_code = '" + _Akun + "' and tahunbulan = " + GenNeraca.ToString();
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -997,13 +1011,13 @@ namespace Bravivia
                     if (MyConvert.ToInt32(FirebirdAccess.GetFieldResult("select count (*) as jumlah from neraca where acc_code = '" + _Akun + "' and tahunbulan = " + GenNeraca.ToString(), "jumlah")) == 0)
                     {
                         string InsertData = "Insert Into neraca(acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                            "values ('" + _Akun + "', " + Math.Abs(_selisih).ToString() + ", 0, " +
+                                            "values ('" + _Akun + "', " + Math.Abs(_selisih).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                            tahun.ToString() + ", " + bulan.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
                     else
                     {
-                        string InsertData = "Update neraca set debit = " + Math.Abs(_selisih).ToString() + ", kredit = 0 " +
+                        string InsertData = "Update neraca set debit = " + Math.Abs(_selisih).ToString(CultureInfo.InvariantCulture) + ", kredit = 0 " +
                                             "where acc_code = '" + _Akun + "' and tahunbulan = " + GenNeraca.ToString();
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -1013,13 +1027,13 @@ namespace Bravivia
                     if (MyConvert.ToInt32(FirebirdAccess.GetFieldResult("select count (*) as jumlah from neraca where acc_code = '" + _Akun + "' and tahunbulan = " + GenNeraca.ToString(), "jumlah")) == 0)
                     {
                         string InsertData = "Insert Into neraca(acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                            "values ('" + _Akun + "', 0, " + Math.Abs(_selisih).ToString() + ", " +
+                                            "values ('" + _Akun + "', 0, " + Math.Abs(_selisih).ToString(CultureInfo.InvariantCulture) + ", " +
                                                            tahun.ToString() + ", " + bulan.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
                     else
                     {
-                        string InsertData = "Update neraca set debit = 0, kredit = " + Math.Abs(_selisih).ToString() + " " +
+                        string InsertData = "Update neraca set debit = 0, kredit = " + Math.Abs(_selisih).ToString(CultureInfo.InvariantCulture) + " " +
                                             "where acc_code = '" + _Akun + "' and tahunbulan = " + GenNeraca.ToString();
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -1034,13 +1048,13 @@ namespace Bravivia
             if (MyConvert.ToInt32(FirebirdAccess.GetFieldResult("select count (*) as jumlah from neraca where acc_code = '" + KodeAkun + "' and tahunbulan = " + GenNeraca.ToString(), "jumlah")) == 0)
             {
                 string InsertData = "Insert Into neraca(acc_code, debita, kredita, tahun, bulan, tahunbulan) " +
-                                    "values ('" + KodeAkun + "', " + SaldoD.ToString() + ", " + SaldoK.ToString() + ", " +
+                                    "values ('" + KodeAkun + "', " + SaldoD.ToString(CultureInfo.InvariantCulture) + ", " + SaldoK.ToString(CultureInfo.InvariantCulture) + ", " +
                                                    tahun.ToString() + ", " + bulan.ToString() + ", " + GenNeraca.ToString() + ")";
                 FirebirdAccess.RunQuery(InsertData);
             }
             else
             {
-                string InsertData = "Update neraca set debita = " + SaldoD.ToString() + ", kredita = " + SaldoK.ToString() + " " +
+                string InsertData = "Update neraca set debita = " + SaldoD.ToString(CultureInfo.InvariantCulture) + ", kredita = " + SaldoK.ToString(CultureInfo.InvariantCulture) + " " +
                                     "where acc_code = '" + KodeAkun + "' and tahunbulan = " + GenNeraca.ToString();
                 FirebirdAccess.RunQuery(InsertData);
             }
@@ -1075,13 +1089,13 @@ namespace Bravivia
                     if (MyConvert.ToInt32(FirebirdAccess.GetFieldResult("select count (*) as jumlah from neraca where acc_code = '" + Akun + "' and tahunbulan = " + GenNeraca.ToString(), "jumlah")) == 0)
                     {
                         string InsertData = "Insert Into neraca(acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                                "values ('" + Akun + "', 0, " + Math.Abs(LabaRugi).ToString() + ", " +
+                                                "values ('" + Akun + "', 0, " + Math.Abs(LabaRugi).ToString(CultureInfo.InvariantCulture) + ", " +
                                                                Tahun.ToString() + ", " + Bulan.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
                     else
                     {
-                        string InsertData = "Update neraca set debit = 0, kredit = " + Math.Abs(LabaRugi).ToString() + " " +
+                        string InsertData = "Update neraca set debit = 0, kredit = " + Math.Abs(LabaRugi).ToString(CultureInfo.InvariantCulture) + " " +
                                             "where acc_code = '" + Akun + "' and tahunbulan = " + GenNeraca.ToString();
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -1092,13 +1106,13 @@ namespace Bravivia
                     if (MyConvert.ToInt32(FirebirdAccess.GetFieldResult("select count (*) as jumlah from neraca where acc_code = '" + Akun + "' and tahunbulan = " + GenNeraca.ToString(), "jumlah")) == 0)
                     {
                         string InsertData = "Insert Into neraca(acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                            "values ('" + Akun + "', " + Math.Abs(LabaRugi).ToString() + ", 0, " +
+                                            "values ('" + Akun + "', " + Math.Abs(LabaRugi).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                            Tahun.ToString() + ", " + Bulan.ToString() + ", " + GenNeraca.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
                     else
                     {
-                        string InsertData = "Update neraca set debit = " + Math.Abs(LabaRugi).ToString() + ", kredit = 0 " +
+                        string InsertData = "Update neraca set debit = " + Math.Abs(LabaRugi).ToString(CultureInfo.InvariantCulture) + ", kredit = 0 " +
                                             "where acc_code = '" + Akun + "' and tahunbulan = " + GenNeraca.ToString();
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -1159,13 +1173,13 @@ namespace Bravivia
                     if (MyConvert.ToInt32(FirebirdAccess.GetFieldResult("select count (*) as jumlah from neraca where acc_code = '" + AkunLRBerjalan + "' and tahunbulan = " + GenNeraca2.ToString(), "jumlah")) == 0)
                     {
                         string InsertData = "Insert Into neraca(acc_code, debita, kredita, tahun, bulan, tahunbulan) " +
-                                            "values ('" + AkunLRBerjalan + "', " + Math.Abs(LabaRugiBerjalan).ToString() + ", 0, " +
+                                            "values ('" + AkunLRBerjalan + "', " + Math.Abs(LabaRugiBerjalan).ToString(CultureInfo.InvariantCulture) + ", 0, " +
                                                            PeriodeTahun.ToString() + ", " + PeriodeBulan.ToString() + ", " + GenNeraca2.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
                     else
                     {
-                        string InsertData = "Update neraca set debita = " + Math.Abs(LabaRugiBerjalan).ToString() + ", kredita = 0 " +
+                        string InsertData = "Update neraca set debita = " + Math.Abs(LabaRugiBerjalan).ToString(CultureInfo.InvariantCulture) + ", kredita = 0 " +
                                             "where acc_code = '" + AkunLRBerjalan + "' and tahunbulan = " + GenNeraca2.ToString();
                         FirebirdAccess.RunQuery(InsertData);
                     }
@@ -1176,13 +1190,13 @@ namespace Bravivia
                     if (MyConvert.ToInt32(FirebirdAccess.GetFieldResult("select count (*) as jumlah from neraca where acc_code = '" + AkunLRBerjalan + "' and tahunbulan = " + GenNeraca2.ToString(), "jumlah")) == 0)
                     {
                         string InsertData = "Insert Into neraca(acc_code, debita, kredita, tahun, bulan, tahunbulan) " +
-                                            "values ('" + AkunLRBerjalan + "', 0, " + Math.Abs(LabaRugiBerjalan).ToString() + ", " +
+                                            "values ('" + AkunLRBerjalan + "', 0, " + Math.Abs(LabaRugiBerjalan).ToString(CultureInfo.InvariantCulture) + ", " +
                                                            PeriodeTahun.ToString() + ", " + PeriodeBulan.ToString() + ", " + GenNeraca2.ToString() + ")";
                         FirebirdAccess.RunQuery(InsertData);
                     }
                     else
                     {
-                        string InsertData = "Update neraca set debita = 0, kredita = " + Math.Abs(LabaRugiBerjalan).ToString() + " " +
+                        string InsertData = "Update neraca set debita = 0, kredita = " + Math.Abs(LabaRugiBerjalan).ToString(CultureInfo.InvariantCulture) + " " +
                                             "where acc_code = '" + AkunLRBerjalan + "' and tahunbulan = " + GenNeraca2.ToString();
                         FirebirdAccess.RunQuery(InsertData);
                     }

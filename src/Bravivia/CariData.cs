@@ -327,7 +327,8 @@ namespace Bravivia
 
                 }//Jika IDGudang != -1
 
-                finalSQL = "select * from (" + finalSQL + mOrder + ") " + unionSQL + "select * from (" + aSQL + bSQL + cariSQL + mOrder + ") ";
+                finalSQL = "select * from (" + finalSQL + mOrder + ") " + unionSQL + "select * from (" + aSQL + bSQL + cariSQL + mOrder + ") " +
+                    "where NOINDEX not in (select NOINDEX from (" + finalSQL + mOrder + ")) ";
 
 
             }//Jika cari tidak sama dengan "";

@@ -65,6 +65,7 @@ namespace Bravivia
             conn.ConnectionString =  MyDB.ConStr;
             if (conn != null)
                 conn.Close();
+            FbConnection.ClearPool(conn);
         }
 
         public static void SetConnectionString()
@@ -139,7 +140,7 @@ namespace Bravivia
                     try
                     {
 
-                        RestClient client = new RestClient("http://" + MyDB.ServiceUrl + "/api/exec");
+                        RestClient client = new RestClient("https://" + MyDB.ServiceUrl + "/api/exec");
                         RestRequest request = new RestRequest();
                         var body = new { query = encodeValue(Sql) };
                         client.AddDefaultHeader("company-code", MyDB.tenant);
@@ -172,6 +173,7 @@ namespace Bravivia
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message);
+                        return false;
                     }
                 }
                 catch (Exception e)
@@ -183,13 +185,15 @@ namespace Bravivia
             {
                 try
                 {
-                    FbConnection conn = new FbConnection();
-                    conn.ConnectionString = MyDB.ConStr;
-                    FbCommand cmd = new FbCommand(Sql, conn);
-                    cmd.CommandType = CommandType.Text;
-                    conn.Open();
-                    cmd.ExecuteNonQuery();
-                    conn.Close();
+                    using (FbConnection conn = new FbConnection())
+                    {
+                        conn.ConnectionString = MyDB.ConStr;
+                        FbCommand cmd = new FbCommand(Sql, conn);
+                        cmd.CommandType = CommandType.Text;
+                        conn.Open();
+                        cmd.ExecuteNonQuery();
+                        conn.Close();
+                    }
                 }
                 catch (FbException fe)
                 {
@@ -240,7 +244,6 @@ namespace Bravivia
                 cmd.Connection = con;
                 cmd.CommandText = SQLText;
                 con.Open();
-                cmd.ExecuteNonQuery();
                 FbDataAdapter da = new FbDataAdapter();
                 da.SelectCommand = cmd;
                 da.Fill(ds);
@@ -279,7 +282,7 @@ namespace Bravivia
                 string jsonDataStr = "";
                 try
                 {
-                    RestClient client = new RestClient("http://" + MyDB.ServiceUrl + "/api/getdata");
+                    RestClient client = new RestClient("https://" + MyDB.ServiceUrl + "/api/getdata");
                     RestRequest request = new RestRequest();
                     var body = new { query = encodeValue(Sql) };
 
@@ -404,7 +407,7 @@ namespace Bravivia
             {
                 try
                 {
-                    RestClient client = new RestClient("http://" + MyDB.ServiceUrl + "/api/getdata");
+                    RestClient client = new RestClient("https://" + MyDB.ServiceUrl + "/api/getdata");
                     RestRequest request = new RestRequest();
                     var body = new { query = encodeValue(sql) };
 

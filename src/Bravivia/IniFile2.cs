@@ -20,7 +20,7 @@ namespace Bravivia
     /// <returns></returns>
     [DllImport("KERNEL32.DLL", SetLastError = true, CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
     static extern int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault,
-                                                string lpReturnString, int nSize, string lpFilename);
+                                                [In, Out] char[] lpReturnString, int nSize, string lpFilename);
     /// <summary>
     /// API Function to write value to the RWINI File
     /// </summary>
@@ -42,20 +42,20 @@ namespace Bravivia
     {
         string filename = path;
         //Returned string
-        string tmp = new string(' ', 1024);
+        char[] tmp = new string(' ', 1024).ToCharArray();
 
         //Read the RWINI value
         GetPrivateProfileString(category, key, "", tmp, 1024, filename);
 
-        return tmp.Split('\0')[0];
+        return new string(tmp).Split('\0')[0];
     }
 
     public List<string> GetKeys(string category)
     {
         string filename = path;
-        string returnString = new string(' ', 32768);
+        char[] returnString = new string(' ', 32768).ToCharArray();
         GetPrivateProfileString(category, null, null, returnString, 32768, filename);
-        List<string> result = new List<string>(returnString.Split('\0'));
+        List<string> result = new List<string>(new string(returnString).Split('\0'));
         result.RemoveRange(result.Count - 2, 2);
         return result;
     }
@@ -63,9 +63,9 @@ namespace Bravivia
     public List<string> GetCategories()
     {
         string filename = path;
-        string returnString = new string(' ', 65536);
+        char[] returnString = new string(' ', 65536).ToCharArray();
         GetPrivateProfileString(null, null, null, returnString, 65536, filename);
-        List<string> result = new List<string>(returnString.Split('\0'));
+        List<string> result = new List<string>(new string(returnString).Split('\0'));
         result.RemoveRange(result.Count - 2, 2);
         return result;
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Diagnostics;
 using FirebirdSql.Data.FirebirdClient;
@@ -42,6 +43,7 @@ namespace Bravivia
                 (new FbConnection()).ConnectionString = MyDB.ConStr;
                 FbConnection cn = new FbConnection(MyDB.ConStr);
                 cn.Open();
+                cn.Close();
 
                 result = true;
             }
@@ -447,7 +449,8 @@ namespace Bravivia
             string decimals = "";
             for (int i = 0; i < JumlahKoma; i++)
                 decimals += "0";
-            result = String.Format("{0:#" + Variables.GroupSeparator + "0" + Variables.DecimalSeparator + decimals + "}", str);
+            NumberFormatInfo format = new NumberFormatInfo { NumberGroupSeparator = Variables.GroupSeparator, NumberDecimalSeparator = Variables.DecimalSeparator };
+            result = String.Format(format, "{0:#,0." + decimals + "}", str);
             if (result == "") result = "0";
             return result;
         }
@@ -479,7 +482,7 @@ namespace Bravivia
             {
                 FirebirdAccess.RunQuery("update penjualan_detail_rincian set NOJURNAL = null, kodebarang=null, gudang=null, indexmutasi=null, jumlah=null, hargapokok=null where noindex='" + MyFunction.SqlText(dr["noindex"].ToString()) + "'");
                 double terjual = MyConvert.ToDouble(FirebirdAccess.MyLookup("terjual", "mutasipersediaan", "noindex", dr["indexmutasi"].ToString()));
-                FirebirdAccess.RunQuery("update mutasipersediaan set terjual=" + (terjual - MyConvert.ToDouble(dr["jumlah"].ToString())).ToString() + " where noindex = '" + MyFunction.SqlText(dr["indexmutasi"].ToString()) + "'");
+                FirebirdAccess.RunQuery("update mutasipersediaan set terjual=" + (terjual - MyConvert.ToDouble(dr["jumlah"].ToString())).ToString(CultureInfo.InvariantCulture) + " where noindex = '" + MyFunction.SqlText(dr["indexmutasi"].ToString()) + "'");
             }
             //RE-COUNT STOK
             if (isPembelian)
@@ -519,7 +522,7 @@ namespace Bravivia
                             Persediaan.UpdateStokPerGudang(rd["idbarang"].ToString(), dr["GUDANG"].ToString(), Stockr);
 
                             //update harga beli dan stok utama
-                            double HargaBeliSaatTransaksiR = MyConvert.ToDouble(FirebirdAccess.GetFieldResult("Select HargaBeli From Inventory Where Noindex='" + MyFunction.SqlText(dr["KODEBARANG"].ToString()) + "'", "HargaBeli"));
+                            double HargaBeliSaatTransaksiR = MyConvert.ToDouble(FirebirdAccess.GetFieldResult("Select HargaBeli From Inventory Where Noindex='" + MyFunction.SqlText(rd["idbarang"].ToString()) + "'", "HargaBeli"));
                             Persediaan.UpdateInventory(rd["idbarang"].ToString(), Persediaan.GetStockPersediaan(rd["idbarang"].ToString(), "-1"),
                                                 HargaBeliSaatTransaksiR,
                                                 Persediaan.GetHargaPokok(rd["idbarang"].ToString(), FirebirdAccess.MyLookup("gudang", "inventory", "noindex", rd["idbarang"].ToString()), 1));
@@ -549,7 +552,7 @@ namespace Bravivia
             double dcicilanini = MyConvert.ToDouble(FirebirdAccess.MyLookup("CICILAN", "HUTANGPIUTANG", "INDEXJURNAL", Nojurnal));
             FirebirdAccess.RunQuery("update hutangpiutang set idcards = null, ishutang=null, indexjurnal=null, masterjurnal=null, total=null, cicilan = null, sisa = null where indexjurnal = '" + sNojurnal + "'");
             //2. UPDATE MASTER
-            FirebirdAccess.RunQuery("update hutangpiutang set SISA = " + (SisaHutang + dcicilanini).ToString() + " where indexjurnal = '" + MyFunction.SqlText(idhp) + "'");
+            FirebirdAccess.RunQuery("update hutangpiutang set SISA = " + (SisaHutang + dcicilanini).ToString(CultureInfo.InvariantCulture) + " where indexjurnal = '" + MyFunction.SqlText(idhp) + "'");
 
             //HAPUS JURNAL
             FirebirdAccess.RunQuery("update jurnal set genjurid=null, acc_code = null, debit=null, kredit=null where genjurid= '" + sNojurnal + "'");
@@ -574,9 +577,9 @@ namespace Bravivia
                 // When the recorded quantity equals QTYORDER, the full order is added back.
                 // Otherwise only the difference is added: QTYORDER 10 with ONORDER 4 adds 6.
                 if (QtyTemp == MyConvert.ToDouble(r["QTYORDER"].ToString()))
-                    FirebirdAccess.RunQuery("Update Inventory Set ONORDER_SUPPLIER= " + (OnorderSup + MyConvert.ToDouble(r["QTYORDER"].ToString())).ToString() + " where noindex = '" + MyFunction.SqlText(KodeBarang) + "'");
+                    FirebirdAccess.RunQuery("Update Inventory Set ONORDER_SUPPLIER= " + (OnorderSup + MyConvert.ToDouble(r["QTYORDER"].ToString())).ToString(CultureInfo.InvariantCulture) + " where noindex = '" + MyFunction.SqlText(KodeBarang) + "'");
                 else
-                    FirebirdAccess.RunQuery("Update Inventory Set ONORDER_SUPPLIER= " + (OnorderSup + (MyConvert.ToDouble(r["QTYORDER"].ToString()) - QtyTemp)).ToString() + " where noindex = '" + MyFunction.SqlText(KodeBarang) + "'");
+                    FirebirdAccess.RunQuery("Update Inventory Set ONORDER_SUPPLIER= " + (OnorderSup + (MyConvert.ToDouble(r["QTYORDER"].ToString()) - QtyTemp)).ToString(CultureInfo.InvariantCulture) + " where noindex = '" + MyFunction.SqlText(KodeBarang) + "'");
 
                 string sql = "Delete From TBLORDER Where NOINDEX_TRANSDETAIL = '" + MyFunction.SqlText(r["NOINDEX"].ToString()) + "'";
                 FirebirdAccess.RunQuery(sql);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using FirebirdSql.Data.FirebirdClient;
 
 
@@ -32,7 +33,7 @@ namespace Bravivia
                             "indexmutasi=null, jumlah=null, hargapokok=null where noindex='" + DR["noindex"].ToString() + "'");
 
                 double TerJual = MyConvert.ToDouble(FirebirdAccess.MyLookup("terjual", "mutasipersediaan", "noindex", DR["indexmutasi"].ToString()));
-                FirebirdAccess.RunQuery("update mutasipersediaan set terjual=" + (TerJual - MyConvert.ToDouble(DR["jumlah"].ToString())).ToString() + " where noindex = '" + DR["indexmutasi"].ToString() + "'");
+                FirebirdAccess.RunQuery("update mutasipersediaan set terjual=" + (TerJual - MyConvert.ToDouble(DR["jumlah"].ToString())).ToString(CultureInfo.InvariantCulture) + " where noindex = '" + DR["indexmutasi"].ToString() + "'");
             }
 
             if ((Kelompok == KelompokSaldoAwalInventory))
@@ -50,7 +51,6 @@ namespace Bravivia
                                                Persediaan.GetStockPersediaan(DR3["IDBARANG"].ToString(), "-1"), Harga,
                                                Persediaan.GetHargaPokok(DR3["IDBARANG"].ToString(), FirebirdAccess.MyLookup("gudang", "inventory",
                                                                         "noindex", DR3["IDBARANG"].ToString()), 1));
-                    break;
                 }
             }
 
@@ -88,8 +88,8 @@ namespace Bravivia
                                 FirebirdAccess.RunQuery("update expiredate set NOJURNAL = null, kodebarang=null, gudang=null, masuk=null, " +
                                          "keluar=null, terjual=null, exdate=null, indexmutasi=null where noindex='" + DREd["noindex"].ToString() + "'");
 
-                                double TerJual = MyConvert.ToDouble(FirebirdAccess.MyLookup("terjual", "mutasipersediaan", "noindex", DREd["indexmutasi"].ToString()));
-                                FirebirdAccess.RunQuery("update expiredate set terjual=" + (TerJual - MyConvert.ToDouble(DREd["keluar"].ToString())).ToString() + " where indexmutasi = '" + DREd["indexmutasi"].ToString() + "'");
+                                double TerJual = MyConvert.ToDouble(FirebirdAccess.MyLookup("terjual", "expiredate", "noindex", DREd["indexmutasi"].ToString()));
+                                FirebirdAccess.RunQuery("update expiredate set terjual=" + (TerJual - MyConvert.ToDouble(DREd["keluar"].ToString())).ToString(CultureInfo.InvariantCulture) + " where noindex = '" + DREd["indexmutasi"].ToString() + "'");
                             }
                             FirebirdAccess.RunQuery("update expiredate set kodebarang=null, gudang=null, nojurnal=null, masuk=null, " +
                                     "keluar=null, terjual=null, exdate=null, indexmutasi=null where nojurnal = '" + Nojurnal + "'");
@@ -106,7 +106,7 @@ namespace Bravivia
                             foreach (DataRow DREd in DTEd.Rows)
                             {
                                 double TerJual = MyConvert.ToDouble(FirebirdAccess.GetFieldResult("select terjual from expiredate where noindex = '" + DREd["indexmutasi"].ToString() + "'", "terjual"));
-                                FirebirdAccess.RunQuery("update expiredate set terjual=" + (TerJual - MyConvert.ToDouble(DREd["keluar"].ToString())).ToString() + " where noindex = '" + DREd["indexmutasi"].ToString() + "'");
+                                FirebirdAccess.RunQuery("update expiredate set terjual=" + (TerJual - MyConvert.ToDouble(DREd["keluar"].ToString())).ToString(CultureInfo.InvariantCulture) + " where noindex = '" + DREd["indexmutasi"].ToString() + "'");
                                 
                                 FirebirdAccess.RunQuery("update expiredate set NOJURNAL = null, kodebarang=null, gudang=null, masuk=null, " +
                                          "keluar=null, terjual=null, exdate=null, indexmutasi=null where noindex='" + DREd["noindex"].ToString() + "'");
@@ -161,7 +161,7 @@ namespace Bravivia
 
         public static double GetJumlahSatuanDasar(string kodebarang, string satuanID, double jumlah)
         {
-            double Jumlahdp = 0;
+            double Jumlahdp = jumlah;
             string SatuanDasar = FirebirdAccess.GetFieldResult("select satuan from inventory where KODE = '" + kodebarang + "'", "satuan");
             DataTable DT = FirebirdAccess.GetDataTable("select * from UOM_KONVERSI where satuanjumlah = (SELECT NOINDEX FROM UOM WHERE KODE = '" + satuanID + "') ");
             if (DT.Rows.Count > 0)
@@ -219,7 +219,7 @@ namespace Bravivia
             switch (MetodeHPP)
             {
                 case (int)Saldo.AVERAGE: //Average
-                    break;
+                    goto case (int)Saldo.WEIGHTED;
                 case (int)Saldo.FIFO: //FIFO
                     String SQL = "select mutasipersediaan.*, (MASUK - TERJUAL) AS SISA from mutasipersediaan where kodebarang = '" + Kodebarang + "' and gudang = '" + gudang + "' ORDER BY INDEXTABLE ASC";
                     DataTable DT = FirebirdAccess.GetDataTable(SQL);
@@ -312,12 +312,12 @@ namespace Bravivia
                 "' and kodebarang = '" + KodeBarang + "' and gudang = '" + Gudang + "'","jumlah")) == 0)
             {
                 FirebirdAccess.RunQuery("Insert Into MUTASIPERSEDIAAN(noindex,indextable,kodebarang,gudang,nojurnal,masuk, keluar, hargapokok, terjual, HargaJual) " +
-                        "VALUES('" + NoIndex + "'," + TableID.ToString() + ", '" + KodeBarang + "', '" + Gudang + "', '" + GenJurID + "', " + Masuk.ToString() +
-                        ", " + Keluar.ToString() + ", " + hargapokok.ToString() + ", " + terjual.ToString() + ", " + HargaJual.ToString() + ")");
+                        "VALUES('" + NoIndex + "'," + TableID.ToString() + ", '" + KodeBarang + "', '" + Gudang + "', '" + GenJurID + "', " + Masuk.ToString(CultureInfo.InvariantCulture) +
+                        ", " + Keluar.ToString(CultureInfo.InvariantCulture) + ", " + hargapokok.ToString(CultureInfo.InvariantCulture) + ", " + terjual.ToString(CultureInfo.InvariantCulture) + ", " + HargaJual.ToString(CultureInfo.InvariantCulture) + ")");
             }
             else
-                FirebirdAccess.RunQuery("Update mutasipersediaan Set Masuk = " + Masuk.ToString() + ", Keluar = " + Keluar.ToString() +
-                    ", hargapokok = " + hargapokok.ToString() + ", terjual = " + terjual.ToString() + ", hargajual = " + HargaJual.ToString() +
+                FirebirdAccess.RunQuery("Update mutasipersediaan Set Masuk = " + Masuk.ToString(CultureInfo.InvariantCulture) + ", Keluar = " + Keluar.ToString(CultureInfo.InvariantCulture) +
+                    ", hargapokok = " + hargapokok.ToString(CultureInfo.InvariantCulture) + ", terjual = " + terjual.ToString(CultureInfo.InvariantCulture) + ", hargajual = " + HargaJual.ToString(CultureInfo.InvariantCulture) +
                     " WHERE nojurnal = '" + GenJurID + "' and kodebarang = '" + KodeBarang + "' and gudang = '" + Gudang + "'");
         }
 
@@ -345,28 +345,30 @@ namespace Bravivia
 
                 if (terjual >= 0)
                 {
-                    FirebirdAccess.RunQuery("update mutasipersediaan set terjual = " + Masuk.ToString() + " where noindex = '" + DR["noindex"].ToString() + "'");
+                    FirebirdAccess.RunQuery("update mutasipersediaan set terjual = " + Masuk.ToString(CultureInfo.InvariantCulture) + " where noindex = '" + DR["noindex"].ToString() + "'");
                     FirebirdAccess.RunQuery("insert into PENJUALAN_DETAIL_RINCIAN(noindex,indextable,nojurnal,kodebarang,gudang,indexmutasi,jumlah,hargapokok) " +
                         "values ('" + NoIndex + "', " + TableID.ToString() + " , '" + GenJurID + "', '" + KodeBarang + "','" + Gudang + "','" + DR["noindex"].ToString() + "'," +
-                        (Masuk - Keluar2).ToString() + "," + DR["hargapokok"].ToString() + " )");
+                        (Masuk - Keluar2).ToString(CultureInfo.InvariantCulture) + "," + Convert.ToString(DR["hargapokok"], CultureInfo.InvariantCulture) + " )");
                     isInfirst = true;
+                    if (terjual == 0)
+                        break;
                 }
                 else
                 {
 
-                    FirebirdAccess.RunQuery("update mutasipersediaan set terjual = " + (Masuk + terjual).ToString() + " where noindex = '" + DR["noindex"].ToString() + "'");
+                    FirebirdAccess.RunQuery("update mutasipersediaan set terjual = " + (Masuk + terjual).ToString(CultureInfo.InvariantCulture) + " where noindex = '" + DR["noindex"].ToString() + "'");
 
                     if (isInfirst)
                     {
                         FirebirdAccess.RunQuery("insert into PENJUALAN_DETAIL_RINCIAN(noindex,indextable,nojurnal,kodebarang,gudang,indexmutasi,jumlah,hargapokok) " +
                             "values ('" + NoIndex + "', " + TableID.ToString() + ", '" + GenJurID + "', '" + KodeBarang + "','" + Gudang + "','" + DR["noindex"].ToString() + "'," +
-                            (Masuk + terjual - Keluar2).ToString() + "," + DR["hargapokok"].ToString() + " )");
+                            (Masuk + terjual - Keluar2).ToString(CultureInfo.InvariantCulture) + "," + Convert.ToString(DR["hargapokok"], CultureInfo.InvariantCulture) + " )");
                     }
                     else
                     {
                         FirebirdAccess.RunQuery("insert into PENJUALAN_DETAIL_RINCIAN(noindex,indextable,nojurnal,kodebarang,gudang,indexmutasi,jumlah,hargapokok) " +
                             "values ('" + NoIndex + "', " + TableID.ToString() + ", '" + GenJurID + "', '" + KodeBarang + "','" + Gudang + "','" + DR["noindex"].ToString() + "'," +
-                            Keluar.ToString() + "," + DR["hargapokok"].ToString() + " )");
+                            Keluar.ToString(CultureInfo.InvariantCulture) + "," + Convert.ToString(DR["hargapokok"], CultureInfo.InvariantCulture) + " )");
                     }
 
                     break;
@@ -385,17 +387,17 @@ namespace Bravivia
                 "' and gudang = '" + Gudang + "'", "jumlah")) == 0)
             {
                 FirebirdAccess.RunQuery("Insert Into STOCKPERGUDANG(noindex,indextable,kodebarang,gudang,stock) VALUES('" + NoIndex + "'," + TableID.ToString() + ", '" +
-                KodeBarang + "', '" + Gudang + "', " + Stock.ToString() + ")");
+                KodeBarang + "', '" + Gudang + "', " + Stock.ToString(CultureInfo.InvariantCulture) + ")");
             }
             else
-                FirebirdAccess.RunQuery("Update STOCKPERGUDANG Set Stock = " + Stock.ToString() + " where kodebarang = '" + KodeBarang + "' and gudang = '" + Gudang + "'");
+                FirebirdAccess.RunQuery("Update STOCKPERGUDANG Set Stock = " + Stock.ToString(CultureInfo.InvariantCulture) + " where kodebarang = '" + KodeBarang + "' and gudang = '" + Gudang + "'");
         }
 
         public static void UpdateInventory(string KodeBarang, double qtyonhand, double hargabeli, double hargapokok)
         {
             if (hargabeli == 0)
                 hargabeli = MyConvert.ToDouble(FirebirdAccess.MyLookup("hargabeli", "inventory", "noindex", KodeBarang));
-            FirebirdAccess.RunQuery("update inventory set qtyonhand = " + qtyonhand.ToString() + ", hargabeli = " + hargabeli.ToString() + ", hargapokok = " + hargapokok.ToString() + " where noindex = '" + KodeBarang + "'");
+            FirebirdAccess.RunQuery("update inventory set qtyonhand = " + qtyonhand.ToString(CultureInfo.InvariantCulture) + ", hargabeli = " + hargabeli.ToString(CultureInfo.InvariantCulture) + ", hargapokok = " + hargapokok.ToString(CultureInfo.InvariantCulture) + " where noindex = '" + KodeBarang + "'");
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Bravivia
             var jsonStr = "";
             try
             {
-                RestClient client = new RestClient("http://" + MyDB.ServiceUrl + "/api/getquery");
+                RestClient client = new RestClient("https://" + MyDB.ServiceUrl + "/api/getquery");
                 RestRequest request = new RestRequest();
 
                 client.AddDefaultHeader("company-code", MyDB.tenant);

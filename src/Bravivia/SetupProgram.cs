@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Bravivia
 {
@@ -71,7 +72,7 @@ namespace Bravivia
 			else{
 				value2 = 0;
 			}
-			var checkValue = FirebirdAccess.GetFieldResult("select count (*) as jumlah from SETUPPROGRAM where KETERANGAN = '" + EscapeSql(ket) + "'", "jumlah");
+			var checkValue = FirebirdAccess.GetFieldResult("select count (*) as jumlah from SETUPPROGRAM where Upper(KETERANGAN) = Upper('" + EscapeSql(ket) + "')", "jumlah");
 			
 			if (MyConvert.ToInt32(checkValue) == 0) {
 				var tableId = FirebirdAccess.GetTableID("SETUPPROGRAM");
@@ -94,13 +95,13 @@ namespace Bravivia
 		}
 		public static void SaveCurrTableSetupProgram(double value, string ket)
 		{
-			var checkValue = FirebirdAccess.GetFieldResult("select count (*) as jumlah from SETUPPROGRAM where KETERANGAN = '" + EscapeSql(ket) + "'", "jumlah");
+			var checkValue = FirebirdAccess.GetFieldResult("select count (*) as jumlah from SETUPPROGRAM where Upper(KETERANGAN) = Upper('" + EscapeSql(ket) + "')", "jumlah");
 			if (MyConvert.ToInt32(checkValue) == 0) {
 				var tableId = FirebirdAccess.GetTableID("SETUPPROGRAM");
 				var noIndex = Variables.DefaultDept + "-" + tableId;
-				FirebirdAccess.RunQuery("Insert Into SETUPPROGRAM(NOINDEX,indextable,KETERANGAN,CURRVALUE) VALUES('" + noIndex + "', " + tableId + ", '" + EscapeSql(ket) + "', " + value + ")");
+				FirebirdAccess.RunQuery("Insert Into SETUPPROGRAM(NOINDEX,indextable,KETERANGAN,CURRVALUE) VALUES('" + noIndex + "', " + tableId + ", '" + EscapeSql(ket) + "', " + value.ToString(CultureInfo.InvariantCulture) + ")");
 			} else {
-				FirebirdAccess.RunQuery("Update SETUPPROGRAM Set CURRVALUE = " + value + " where Upper(KETERANGAN) = Upper('" + EscapeSql(ket) + "')");
+				FirebirdAccess.RunQuery("Update SETUPPROGRAM Set CURRVALUE = " + value.ToString(CultureInfo.InvariantCulture) + " where Upper(KETERANGAN) = Upper('" + EscapeSql(ket) + "')");
 			}
 		}
 		/// <summary>

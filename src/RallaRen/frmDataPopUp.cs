@@ -419,9 +419,10 @@ namespace RallaRen
             var sFilter = "";
             try
             {
-                // Single quotes are doubled so the text stays inside the filter's quoted literal.
-                // The * wildcards make it a contains match.
-                var sCari = this.txtCari.Text.Replace("'", "''");
+                // Single quotes are doubled so the text stays inside the filter's quoted literal,
+                // and [ ] * % are bracketed so they match as themselves. The * wildcards make it
+                // a contains match.
+                var sCari = System.Text.RegularExpressions.Regex.Replace(this.txtCari.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]");
                 if (this.dataGridView1.Columns.Count > 0)
                 {
                     for (int i = 0; i < this.dataGridView1.Columns.Count; i++)
@@ -433,9 +434,12 @@ namespace RallaRen
                             sFilter = sFilter + " OR " + this.dataGridView1.Columns[i].Name + " like '*" + sCari + "*'";
                         }
                     }
-                    // Strips the leading " OR ". For example, with visible string columns NOREF
-                    // and KETERANGAN and the text ab, the result is NOREF like '*ab*' OR
-                    // KETERANGAN like '*ab*'.
+                    // With no visible string column there is nothing to search and the filter
+                    // stays as it is. Otherwise strips the leading " OR ". For example, with
+                    // visible string columns NOREF and KETERANGAN and the text ab, the result is
+                    // NOREF like '*ab*' OR KETERANGAN like '*ab*'.
+                    if (sFilter == "")
+                        return;
                     sFilter = sFilter.Remove(0, 4);
                 }
                 else
@@ -500,7 +504,7 @@ namespace RallaRen
 
             try
             {
-                var sCari = this.txtCari.Text.Replace("'", "''");
+                var sCari = System.Text.RegularExpressions.Regex.Replace(this.txtCari.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]");
                 if (this.dataGridView1.Columns.Count > 0)
                 {
 
@@ -511,6 +515,8 @@ namespace RallaRen
                             sFilter = sFilter + " OR " + this.dataGridView1.Columns[i].Name + " like '*" + sCari + "*'";
                         }
                     }
+                    if (sFilter == "")
+                        return;
                     sFilter = sFilter.Remove(0, 4);
                 }
                 else

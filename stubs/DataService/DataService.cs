@@ -5,16 +5,22 @@
 //   POST /api/getdata   {"query": url-encoded SQL}  -> {"status": 0, "data": url-encoded JSON rows}
 //                                                     or {"status": 1, "message": text}
 //   POST /api/getquery  {"query": SQL}              -> {"status": 0, "data": JSON rows}
-// Requests must carry "Authorization: Bearer <token>". It listens on 127.0.0.1 only.
+// Requests must carry "Authorization: Bearer <token>". It listens on 127.0.0.1 only, over HTTPS
+// with a self-signed certificate that its first start on a port makes (Mono's HttpListener reads it
+// from <ApplicationData>/.mono/httplistener/<port>.cer and .pvk); a client must trust that certificate.
 // Start: mono DataService.exe <port> <database path> <token>
 using System;
 using System.Data;
 using System.IO;
 using System.Net;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Web;
 using FirebirdSql.Data.FirebirdClient;
+using Mono.Security.Authenticode;
+using Mono.Security.X509;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -26,11 +32,29 @@ namespace DataService
         private readonly string connectionString;
         private readonly string token;
 
+        /// <summary>The certificate the service answers with.</summary>
+        public X509Certificate2 Certificate { get; }
+
         public Service(int port, string connectionString, string token)
         {
             this.connectionString = connectionString;
             this.token = token;
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "httplistener");
+            var file = Path.Combine(folder, port + ".cer");
+            if (!File.Exists(file))
+            {
+                var key = new RSACryptoServiceProvider(2048);
+                var builder = new X509CertificateBuilder(3)
+                {
+                    SerialNumber = Guid.NewGuid().ToByteArray(), IssuerName = "CN=127.0.0.1", SubjectName = "CN=127.0.0.1",
+                    NotBefore = DateTime.Now.AddDays(-1), NotAfter = DateTime.Now.AddYears(1), SubjectPublicKey = key, Hash = "SHA256"
+                };
+                Directory.CreateDirectory(folder);
+                File.WriteAllBytes(file, builder.Sign(key));
+                new PrivateKey { RSA = key }.Save(Path.Combine(folder, port + ".pvk"));
+            }
+            Certificate = new X509Certificate2(file);
+            listener.Prefixes.Add("https://127.0.0.1:" + port + "/");
         }
 
         public void Start()
@@ -112,7 +136,7 @@ namespace DataService
                 DataSource = "localhost", Database = args[1], UserID = "MYDB", Password = "<DB_PASSWORD>"
             };
             new Service(int.Parse(args[0]), csb.ToString(), args[2]).Start();
-            Console.WriteLine("Listening on 127.0.0.1:" + args[0]);
+            Console.WriteLine("Listening on https://127.0.0.1:" + args[0]);
             Thread.Sleep(Timeout.Infinite);
         }
     }

@@ -15,7 +15,8 @@ namespace RallaRen.Tests
             Assert.Equal("O'Neil", FirebirdAccess.GetDataTable("select NAMA from CARDS").Rows[0]["NAMA"]);
             Assert.Equal("S01", FirebirdAccess.GetDataTable1("select KODE from CARDS").Rows[0]["KODE"]);
             Assert.Equal("S01", FirebirdAccess.GetData("select KODE from CARDS").Tables[0].Rows[0]["KODE"]);
-            Assert.Equal("O'Neil", FirebirdAccess.MyLookup("NAMA", "CARDS", "KODE", "S01"));
+            FirebirdAccess.GetData("update CARDS set NAMA = NAMA || '!'");
+            Assert.Equal("O'Neil!", FirebirdAccess.MyLookup("NAMA", "CARDS", "KODE", "S01"));
             Assert.Equal("S01", FirebirdAccess.GetFieldResult("select KODE from CARDS where NOINDEX = '1-1'", "KODE"));
             var ds = FirebirdAccess.DataTableToDataSet(FirebirdAccess.GetDataTable("select * from CARDS"), null);
             Assert.Single(ds.Tables["Table1"].Rows);
@@ -85,6 +86,11 @@ namespace RallaRen.Tests
             Assert.Equal("1,234.5", MyFunction.FormatCurr(1234.5));
             Assert.Equal("0", MyFunction.FormatCurr(0));
             Assert.Equal("1,234.50", MyFunction.FormatCurr(1234.5, 2));
+            Variables.GroupSeparator = ".";
+            Variables.DecimalSeparator = ",";
+            Assert.Equal("1.234,50", MyFunction.FormatCurr(1234.5, 2));
+            Variables.GroupSeparator = ",";
+            Variables.DecimalSeparator = ".";
             Assert.Equal("Desember", MyFunction.GetNamaBulanPanjang(12));
             Assert.Equal("", MyFunction.GetNamaBulanPanjang(13));
         }

@@ -19,12 +19,13 @@ namespace RallaRen.Tests
             free.Stop();
             var service = new DataService.Service(port, MyDB.ConStr, "secret");
             service.Start();
+            ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == service.Certificate.GetCertHashString();
             MyDB.ServiceUrl = "127.0.0.1:" + port;
             MyDB.tenant = "PT01";
             MyDB.token = token;
             MyDB.isOnline = 1;
             try { action(); }
-            finally { MyDB.isOnline = 0; service.Stop(); }
+            finally { MyDB.isOnline = 0; service.Stop(); ServicePointManager.ServerCertificateValidationCallback = null; }
         }
 
         [Fact]
@@ -56,6 +57,9 @@ namespace RallaRen.Tests
                 var text = TestDb.CloseMessageBox(() => Assert.Equal(0, FirebirdAccess.GetDataTable("select * from NOSUCHTABLE").Rows.Count));
                 Assert.StartsWith("GetDataTable select * from NOSUCHTABLE", text);
                 Assert.Contains("NOSUCHTABLE", text.Substring(40));
+                MyDB.ServiceUrl = "127.0.0.1:1";
+                Assert.NotNull(TestDb.CloseMessageBox(() => ok = FirebirdAccess.RunQuery("delete from CARDS")));
+                Assert.False(ok);
             });
             Online("wrong", () =>
                 Assert.Equal("Unauthorized", TestDb.CloseMessageBox(() => FirebirdAccess.RunQuery("delete from CARDS"))));

@@ -68,8 +68,8 @@ namespace RallaRen.Tests
             Purchase("J2");
             Accounting.PostingJurnalKhususPembelian("J1");
             Accounting.PostingJurnalKhususReturPembelian("J2");
-            Assert.Equal("1-140|1000|0;1-150|0|100;2-110|0|1045;2-110|100|0;4-300|0|5;6-200|50|0", Journal("J1"));
-            Assert.Equal("1-141|0|1000;1-150|100|0;2-110|0|100;2-110|1045|0;4-300|5|0;6-200|0|50", Journal("J2"));
+            Assert.Equal("1-140|1000|0;1-150|100|0;2-110|0|100;2-110|0|1045;4-300|0|5;6-200|50|0", Journal("J1"));
+            Assert.Equal("1-141|0|1000;1-150|0|100;2-110|100|0;2-110|1045|0;4-300|5|0;6-200|0|50", Journal("J2"));
         }
 
         [Fact]
@@ -85,9 +85,34 @@ namespace RallaRen.Tests
             Accounting.PostingJurnalKhususPembelian("J2");
             SetupProgram.SaveIntTableSetupProgram(1, "Pembelian_DiskonPer");
             Accounting.PostingJurnalKhususPembelian("J3");
-            Assert.StartsWith("1-140|90|0;1-140|900|0;2-110|0|1045;", Journal("J1"));
+            Assert.StartsWith("1-140|90|0;1-140|900|0;2-110|0|90;2-110|0|1045;", Journal("J1"));
             Assert.StartsWith("1-140|98|0;1-140|980|0;", Journal("J2"));
             Assert.StartsWith("1-140|99.8|0;1-140|998|0;", Journal("J3"));
+        }
+
+        [Fact]
+        public void FractionalAmountsKeepTheirPointUnderACommaCulture()
+        {
+            Open();
+            TestDb.Run("insert into PEMBELIAN (NOINDEX, NOJURNAL, AKUNPEMBELIAN, TOTAL_PEMBELIAN) values ('P1', 'J1', '2-110', 20.5)",
+                "insert into PEMBELIAN_DETAIL (NOINDEX, INDEXPEMBELIAN, KODEBARANG, QTY, HARGA1) values ('D1', 'P1', '1-1', 2, 10.25)");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("id-ID");
+            try
+            {
+                Assert.Null(TestDb.CloseMessageBox(() =>
+                {
+                    Accounting.PostingJurnalKhususPembelian("J1");
+                    Persediaan.UpdateMutasiPersediaan("J1", "1-1", "1-1", 2.5, 0, 10.25, 0, 0);
+                    Persediaan.UpdateInventory("1-1", 2.5, 10.25, 10.25);
+                    SetupProgram.SaveCurrTableSetupProgram(2.5, "Batas_Kredit");
+                }));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Equal("1-140|20.5|0;2-110|0|20.5", Journal("J1"));
+            Assert.Equal("2.5|10.25", TestDb.Rows("select masuk, hargapokok from mutasipersediaan"));
+            Assert.Equal("2.5|10.25|10.25", TestDb.Rows("select qtyonhand, hargabeli, hargapokok from inventory where noindex = '1-1'"));
+            Assert.Equal(2.5, SetupProgram.GetCurrValueSetupProgram("Batas_Kredit"));
         }
 
         [Fact]
@@ -135,7 +160,7 @@ namespace RallaRen.Tests
             Accounting.PostingJurnalKhususPersediaan("J2");
             Accounting.PostingJurnalKhususPersediaan("J3");
             Assert.Equal("1-140|0|100;1-140|200|0;5-900|0|200;5-900|100|0", Journal("J1"));
-            Assert.Equal("1-140|0|100;1-140|200|0", Journal("J2"));
+            Assert.Equal(Journal("J1"), Journal("J2"));
             Assert.Equal(Journal("J1"), Journal("J3"));
         }
 

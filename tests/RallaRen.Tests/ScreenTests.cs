@@ -97,6 +97,8 @@ namespace RallaRen.Tests
             using (var form = new frmPopUpPersediaan())
             {
                 TestDb.Run("insert into UOM (NOINDEX, INDEXTABLE, KODE, NAMA, ISSATUANDASAR) values ('1-3', 3, 'BTL', 'Botol', 1)");
+                Assert.Null(TestDb.CloseMessageBox(() => form.RunDataSatuan("")));
+                Assert.Equal(3, form.dataGridView1.Rows.Count);
                 form.RunDataSatuan("ISSATUANDASAR = 1");
                 Assert.Equal(2, form.dataGridView1.Rows.Count);
                 Get<TextBox>(form, "txtCari").Text = "bt";
@@ -114,6 +116,8 @@ namespace RallaRen.Tests
             MakeData();
             using (var form = new frmDataPopUp())
             {
+                form.RunDaftarPembelian("-1", 1, 2020);
+                Assert.Null(TestDb.CloseMessageBox(() => Get<TextBox>(form, "txtCari").Text = "gula"));
                 form.RunDaftarPembelian("-1");
                 var grid = Get<DataGridView>(form, "dataGridView1");
                 Assert.Equal(2, grid.Rows.Count);

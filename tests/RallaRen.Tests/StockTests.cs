@@ -36,6 +36,9 @@ namespace RallaRen.Tests
             Assert.Equal("J3|1-1|10|100;J3|1-2|5|120", TestDb.Rows("select nojurnal, indexmutasi, jumlah, hargapokok from penjualan_detail_rincian order by indextable"));
             Assert.Equal(5, Persediaan.GetStockPersediaan("1-1", "1-1"));
             Assert.Equal(10, Persediaan.GetStockPersediaan("1-1", "-1"));
+            Persediaan.UpdateMutasiPersediaan("J5", "1-1", "1-1", 10, 0, 130, 0, 0);
+            Persediaan.UpdateTerjualMutasiPersediaan("J6", "1-1", "1-1", 5);
+            Assert.Equal("1-2|5|120", TestDb.Rows("select indexmutasi, jumlah, hargapokok from penjualan_detail_rincian where nojurnal = 'J6'"));
 
             Persediaan.UpdateStokPerGudang("1-1", "1-1", 7);
             Persediaan.UpdateStokPerGudang("1-1", "1-1", 5);
@@ -67,7 +70,7 @@ namespace RallaRen.Tests
             Assert.Equal(110, Persediaan.GetHargaPokok("1-1", "1-1", 15), 6);
             Assert.Equal(0, Persediaan.GetHargaPokok("1-1", "1-9", 15));
             TestDb.Run("update INVENTORY set METODEHPP = 0");
-            Assert.Equal(0, Persediaan.GetHargaPokok("1-1", "1-1", 15));
+            Assert.Equal(110, Persediaan.GetHargaPokok("1-1", "1-1", 15), 6);
         }
 
         [Fact]
@@ -76,6 +79,9 @@ namespace RallaRen.Tests
             Open();
             Assert.Equal(24, Persediaan.GetJumlahSatuanDasar("B001", "BOX", 2));
             Assert.Equal(2, Persediaan.GetJumlahSatuanDasar("B001", "PCS", 2));
+            TestDb.Run("insert into UOM (NOINDEX, KODE, NAMA) values ('1-3', 'PAK', 'Pak')",
+                "insert into UOM_KONVERSI (SATUANJUMLAH, SATUANPENGALI, PENGALI) values ('1-3', '1-2', 2)");
+            Assert.Equal(2, Persediaan.GetJumlahSatuanDasar("B001", "PAK", 2));
             Assert.Equal(10, Persediaan.GetHargaSatuanDasar("B001", "BOX", 120, -1));
             Assert.Equal(20, Persediaan.GetHargaSatuanDasar("B001", "BOX", 120, 6));
             Assert.Equal(120, Persediaan.GetHargaSatuanDasar("B001", "PCS", 120, -1));
@@ -98,6 +104,12 @@ namespace RallaRen.Tests
             Assert.Equal("20|16000|100", TestDb.Rows("select qtyonhand, hargabeli, hargapokok from inventory"));
             Assert.Equal("1-120|0|0;3-200|0|0", TestDb.Rows("select acc_code, debit, kredit from neraca order by acc_code"));
             Assert.Equal("", TestDb.Rows("select * from jurnal2 where genjurid is not null"));
+
+            TestDb.Run("insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, SATUAN, JUMLAH, HARGA, GUDANG) values ('J4', '1-1', '1-1', 1, 100, '1-1')",
+                "insert into EXPIREDATE (NOINDEX, NOJURNAL, KODEBARANG, INDEXMUTASI, MASUK, TERJUAL) values ('E1', 'J1', '1-1', '1-1', 10, 4)",
+                "insert into EXPIREDATE (NOINDEX, NOJURNAL, KODEBARANG, INDEXMUTASI, MASUK) values ('E2', 'J4', '1-1', '1-1', 1)");
+            Persediaan.UnpostingPersediaan("J4", 52);
+            Assert.Equal("E1|4;E2|", TestDb.Rows("select noindex, terjual from expiredate order by noindex"));
         }
 
         [Fact]
@@ -108,15 +120,17 @@ namespace RallaRen.Tests
             Persediaan.UpdateMutasiPersediaan("J3", "1-1", "1-2", 4, 0, 100, 0, 0);
             TestDb.Run("insert into JURNAL_PERSEDIAAN (GENJURID, KODEBARANG, JUMLAH, HARGA, GUDANG, GUDANG2, SATUAN) values ('J3', '1-1', 4, 1200, '1-1', '1-2', '1-2')",
                 "insert into HISTORY_SERIAL (KODEBARANG, SERIAL, GUDANG, NOJURNALTRANSFER, ISTRANSFERGUDANG) values ('1-1', 'SN1', '1-2', 'J3', 1)",
-                "insert into SALDOAWAL_PERSEDIAAN (GENJURID, IDBARANG, IDGUDANG, IDSATUAN, HPP) values ('J1', '1-1', '1-1', '1-1', 100)");
+                "insert into SALDOAWAL_PERSEDIAAN (GENJURID, IDBARANG, IDGUDANG, IDSATUAN, HPP) values ('J1', '1-1', '1-1', '1-1', 100)",
+                "insert into INVENTORY (NOINDEX, KODE, NAMA, SATUAN, IDSATUANPENGALI, GUDANG) values ('1-2', 'G001', 'Gula', '1-1', '1-1', '1-1')",
+                "insert into SALDOAWAL_PERSEDIAAN (GENJURID, IDBARANG, IDGUDANG, IDSATUAN, HPP) values ('J1', '1-2', '1-1', '1-1', 50)");
             Persediaan.UnpostingPersediaan("J3", 53);
             Assert.Equal("1-1|1-1|20;1-1|1-2|0", TestDb.Rows("select kodebarang, gudang, stock from stockpergudang order by gudang"));
             Assert.Equal("1-1|0|", TestDb.Rows("select gudang, istransfergudang, nojurnaltransfer from history_serial"));
-            Assert.Equal("100", TestDb.Rows("select hargabeli from inventory"));
+            Assert.Equal("100", TestDb.Rows("select hargabeli from inventory where noindex = '1-1'"));
 
             Persediaan.UnpostingPersediaan("J1", 91);
-            Assert.Equal("1-1|1-1|10;1-1|1-2|0", TestDb.Rows("select kodebarang, gudang, stock from stockpergudang order by gudang"));
-            Assert.Equal("10|100|120", TestDb.Rows("select qtyonhand, hargabeli, hargapokok from inventory"));
+            Assert.Equal("1-1|1-1|10;1-1|1-2|0;1-2|1-1|0", TestDb.Rows("select kodebarang, gudang, stock from stockpergudang order by kodebarang, gudang"));
+            Assert.Equal("10|100|120;0|50|0", TestDb.Rows("select qtyonhand, hargabeli, hargapokok from inventory order by noindex"));
         }
 
         [Fact]
@@ -137,12 +151,18 @@ namespace RallaRen.Tests
             Persediaan.UpdateTerjualMutasiPersediaan("J4", "1-1", "1-1", 4);
             TestDb.Run("insert into PENJUALAN (NOINDEX, NOJURNAL) values ('S1', 'J4')",
                 "insert into PENJUALAN_DETAIL (NOINDEX, INDEXPENJUALAN, KODEBARANG, GUDANG, QTY) values ('SD1', 'S1', '1-1', '1-1', 4)",
+                "insert into INVENTORY (NOINDEX, KODE, NAMA, HARGABELI) values ('1-2', 'R001', 'Racikan', 500)",
+                "insert into INVENTORY (NOINDEX, KODE, NAMA, HARGABELI) values ('1-3', 'O001', 'Obat', 7)",
+                "insert into PENJUALAN_DETAIL (NOINDEX, INDEXPENJUALAN, KODEBARANG, GUDANG, QTY, APOTEK_ISRACIK) values ('SD2', 'S1', '1-2', '1-1', 1, 1)",
+                "insert into APOTEK_RACIKAN (NOINDEX, NOJURNAL, IDBARANG) values ('RC1', 'J4', '1-2')",
+                "insert into APOTEK_RACIKANDETAIL (NOINDEX, IDRACIKAN, IDBARANG, JUMLAH) values ('RD1', 'RC1', '1-3', 2)",
                 "insert into HUTANGPIUTANG (INDEXJURNAL, MASTERJURNAL, TOTAL, CICILAN, SISA) values ('J0', 'J0', 1000, 0, 400)",
                 "insert into HUTANGPIUTANG (INDEXJURNAL, MASTERJURNAL, TOTAL, CICILAN, SISA) values ('J4', 'J0', 0, 600, 0)");
             JualBeli.UnpostingPembelian("J4", false);
             Assert.Equal("1-1|J1|10|0|0|100", TestDb.Rows(Lots + " rows 1"));
-            Assert.Equal("1-1|1-1|10", TestDb.Rows("select kodebarang, gudang, stock from stockpergudang"));
+            Assert.Equal("1-1|1-1|10", TestDb.Rows("select kodebarang, gudang, stock from stockpergudang where kodebarang = '1-1'"));
             Assert.Equal("1000", TestDb.Rows("select sisa from hutangpiutang where indexjurnal = 'J0'"));
+            Assert.Equal("7", TestDb.Rows("select hargabeli from inventory where noindex = '1-3'"));
         }
 
         [Fact]
@@ -181,6 +201,7 @@ namespace RallaRen.Tests
 
             Assert.Equal("Aren Gula:0,Beras:20,Gula:0", Names(CariData.Persediaan("-1", 0, "", "")));
             Assert.Equal("Gula:0,Aren Gula:0", Names(CariData.Persediaan("-1", 0, "gula", "")));
+            Assert.Equal("Aren Gula:0,Gula:0", Names(CariData.Persediaan("-1", 0, "g", "")));
             Assert.Equal("Aren Gula:,Beras:,Gula:4", Names(CariData.Persediaan("1-2", 0, "", "")));
             Assert.Equal("Gula:4,Aren Gula:", Names(CariData.Persediaan("1-2", 0, "Gula", "")));
             Assert.Equal("Beras:20", Names(CariData.Persediaan("1-1", 0, "Cari. . .", "INVENTORY.KODE = 'B001'")));

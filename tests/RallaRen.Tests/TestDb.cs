@@ -30,7 +30,7 @@ namespace RallaRen.Tests
 
         public static void Create()
         {
-            // The program leaves connections open (BukaData), so each test gets a database of its own.
+            // The program leaves connections open (GetData), so each test gets a database of its own.
             var path = Folder + "/rallaren_test_" + (++count) + ".fdb";
             var csb = new FbConnectionStringBuilder(MyDB.ConStr) { Database = path, DataSource = "localhost" };
             FbConnection.CreateDatabase(csb.ToString());
@@ -67,8 +67,7 @@ namespace RallaRen.Tests
             {
                 var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
                 if (box == null) return;
-                timer.Stop();
-                text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
+                text = text ?? (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
                 box.Close();
             };
             timer.Start();

@@ -87,8 +87,8 @@ namespace BriviVan.Data_Master
 
         private void btnBaru_Click(object sender, EventArgs e)
         {
-            frmDataKelompokPersediaan persediaan = new frmDataKelompokPersediaan();
-            persediaan.ShowDialog();
+            using (frmDataKelompokPersediaan persediaan = new frmDataKelompokPersediaan())
+                persediaan.ShowDialog();
         }
 
         private void btnCari_Click(object sender, EventArgs e)
@@ -164,7 +164,7 @@ namespace BriviVan.Data_Master
                     {
                         if (this.dataGridView1.Columns[i].Visible && (this.dataGridView1.Columns[i].ValueType == typeof(string)))
                         {
-                            str = str + " OR " + this.dataGridView1.Columns[i].Name + " like '*" + this.txtCari.Text.Replace("'", "''") + "*'";
+                            str = str + " OR " + this.dataGridView1.Columns[i].Name + " like '*" + System.Text.RegularExpressions.Regex.Replace(this.txtCari.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]") + "*'";
                         }
                     }
                     str = str.Remove(0, 4);
@@ -850,7 +850,7 @@ namespace BriviVan.Data_Master
             this.btnHapus.Visible = false;
             this.dataGridView1.DataSource = null;
             this.bsDataPopup.Filter = "";
-            this.bsDataPopup.DataSource = FirebirdAccess.DataTableToDataSet(FirebirdAccess.GetDataTable("SELECT NOINDEX, INDEXTABLE, KODE, NAMA, ISSATUANDASAR FROM UOM WHERE " + filter + "; "), this.dsDataPopUp);
+            this.bsDataPopup.DataSource = FirebirdAccess.DataTableToDataSet(FirebirdAccess.GetDataTable("SELECT NOINDEX, INDEXTABLE, KODE, NAMA, ISSATUANDASAR FROM UOM" + (filter != "" ? " WHERE " + filter : "") + "; "), this.dsDataPopUp);
             this.bsDataPopup.DataMember = "Table1";
             this.dataGridView1.DataSource = this.bsDataPopup;
             if (filter != "")
