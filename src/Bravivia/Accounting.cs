@@ -827,7 +827,7 @@ namespace Bravivia
                         }
                         break;
                     #endregion
-                    #region AdjustmentOut
+                    #region Assembly
                     case 52:
                         if (MyConvert.ToDouble(r["jumlah"].ToString()) > 0)
                         {
@@ -840,11 +840,6 @@ namespace Bravivia
                                         "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", " + "0" + ", " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData2);
-
-                                InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                        "values ('" + GenJurID + "','" + r["AKUN"].ToString() + "', 0, " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", " +
-                                                        thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
-                                FirebirdAccess.RunQuery(InsertData);
                             }
                         }
                         else
@@ -858,11 +853,6 @@ namespace Bravivia
                                         "values ('" + GenJurID + "','" + _AkunPersediaan + "', " + "0" + ", " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", " +
                                                         thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
                                 FirebirdAccess.RunQuery(InsertData2);
-
-                                InsertData = "Insert Into Jurnal(genjurid, acc_code, debit, kredit, tahun, bulan, tahunbulan) " +
-                                        "values ('" + GenJurID + "','" + r["AKUN"].ToString() + "', " + _NilaiPersediaan.ToString(CultureInfo.InvariantCulture) + ", 0, " +
-                                                        thn.ToString() + ", " + bln.ToString() + ", " + GenNeraca.ToString() + ")";
-                                FirebirdAccess.RunQuery(InsertData);
                             }
                         }
                         break;

@@ -160,7 +160,7 @@ namespace RallaRen.Tests
             Accounting.PostingJurnalKhususPersediaan("J2");
             Accounting.PostingJurnalKhususPersediaan("J3");
             Assert.Equal("1-140|0|100;1-140|200|0;5-900|0|200;5-900|100|0", Journal("J1"));
-            Assert.Equal(Journal("J1"), Journal("J2"));
+            Assert.Equal("1-140|0|100;1-140|200|0", Journal("J2"));
             Assert.Equal(Journal("J1"), Journal("J3"));
         }
 
