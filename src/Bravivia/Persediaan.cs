@@ -8,11 +8,11 @@ namespace Bravivia
 {
     class Persediaan
     {
-        private const int KelompokCashSale = 5;
-        private const int KelompokInvoice = 51;
-        private const int KelompokReturJual = 52;
-        private const int KelompokRakitan = 53;
-        private const int KelompokSaldoAwalInventory = 91;
+        private const int KelompokPenyesuaianPersediaan = 5;
+        private const int KelompokStockOpname = 51;
+        private const int KelompokPerakitanBarang = 52;
+        private const int KelompokTransferBarang = 53;
+        private const int KelompokSaldoAwalPersediaan = 91;
 
         public static void UnpostingPersediaan(string Nojurnal, int Kelompok)
         {
@@ -36,7 +36,7 @@ namespace Bravivia
                 FirebirdAccess.RunQuery("update mutasipersediaan set terjual=" + (TerJual - MyConvert.ToDouble(DR["jumlah"].ToString())).ToString(CultureInfo.InvariantCulture) + " where noindex = '" + DR["indexmutasi"].ToString() + "'");
             }
 
-            if ((Kelompok == KelompokSaldoAwalInventory))
+            if (Kelompok == KelompokSaldoAwalPersediaan)
             {
                 DataTable DT3 = FirebirdAccess.GetDataTable("Select * from SALDOAWAL_PERSEDIAAN where genjurid = '" + Nojurnal + "'");
                 foreach (DataRow DR3 in DT3.Rows)
@@ -59,9 +59,9 @@ namespace Bravivia
             {
                 switch (Kelompok)
                 {
-                    case KelompokCashSale:
-                    case KelompokInvoice:
-                    case KelompokReturJual:
+                    case KelompokPenyesuaianPersediaan:
+                    case KelompokStockOpname:
+                    case KelompokPerakitanBarang:
                         string SQLU = "select (sum(masuk)  - sum(keluar)) as Stock from mutasipersediaan where kodebarang = '" + DR2["kodebarang"].ToString() + "' " +
                             "and gudang = '" + DR2["GUDANG"].ToString() + "'";
                         double QoH = MyConvert.ToDouble(FirebirdAccess.GetFieldResult(SQLU, "stock"));
@@ -117,7 +117,7 @@ namespace Bravivia
                         }
 
                         break;
-                    case KelompokRakitan:
+                    case KelompokTransferBarang:
                         string SQLU2 = "select (sum(masuk)  - sum(keluar)) as Stock from mutasipersediaan where kodebarang = '" + DR2["kodebarang"].ToString() + "' " +
                             "and gudang = '" + DR2["GUDANG"].ToString() + "'";
                         double QoH2 = MyConvert.ToDouble(FirebirdAccess.GetFieldResult(SQLU2, "stock"));
