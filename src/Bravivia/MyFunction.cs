@@ -258,10 +258,10 @@ namespace Bravivia
             {
                 // A stored NOJURNAL2 of 0 counts as absent, which is why it is reset rather than
                 // deleted.
-                if (cekNoJurgal(KelTrans) != 0)
+                if (cekNoJurnal2(KelTrans) != 0)
                 {
                     NomorRef = MyConvert.ToInt32(FirebirdAccess.GetFieldResult("Select NOJURNAL2 FROM NOJURNAL2 WHERE KELTRANS = " + KelTrans.ToString(), "NOJURNAL2").ToString());
-                    resetNoJurgal(KelTrans);
+                    resetNoJurnal2(KelTrans);
                 }
                 else if (CekNoJurnal(KelTrans) != 0)
                 {
@@ -302,7 +302,7 @@ namespace Bravivia
         /// Returns 0 when no row exists or the lookup fails, and the caller treats 0 as "no
         /// override".
         /// </summary>
-        private static int cekNoJurgal(int KelTrans)
+        private static int cekNoJurnal2(int KelTrans)
         {
             int result = 0;
             try
@@ -342,7 +342,7 @@ namespace Bravivia
             return result;
         }
 
-        private static void resetNoJurgal(int KelTrans)
+        private static void resetNoJurnal2(int KelTrans)
         {
             FirebirdAccess.RunQuery("UPDATE NOJURNAL2 SET NOJURNAL2=0 WHERE KELTRANS = " + KelTrans.ToString());
         }
@@ -351,15 +351,15 @@ namespace Bravivia
         /// Update-or-insert, so each KELTRANS keeps one NOJURNAL2 row. A new row's NOINDEX is the
         /// current max + 1.
         /// </summary>
-        public static void InsertNoJurgal(int KelTrnas, int NOJURNAL2)
+        public static void InsertNoJurnal2(int KelTrans, int NOJURNAL2)
         {
-            if (FirebirdAccess.MyLookup("NOJURNAL2", "NOJURNAL2", "KELTRANS", KelTrnas.ToString()) != "")
-                FirebirdAccess.RunQuery("UPDATE NOJURNAL2 SET NOJURNAL2 = " + NOJURNAL2.ToString() + " WHERE KELTRANS = " + KelTrnas.ToString());
+            if (FirebirdAccess.MyLookup("NOJURNAL2", "NOJURNAL2", "KELTRANS", KelTrans.ToString()) != "")
+                FirebirdAccess.RunQuery("UPDATE NOJURNAL2 SET NOJURNAL2 = " + NOJURNAL2.ToString() + " WHERE KELTRANS = " + KelTrans.ToString());
             else
             {
                 string sqlMaxId = "select max(noindex) as noindex from nojurnal2";
                 int AddIdIndex = MyConvert.ToInt32(FirebirdAccess.GetFieldResult(sqlMaxId, "noindex")) + 1;
-                FirebirdAccess.RunQuery("INSERT INTO NOJURNAL2(NOINDEX,NOJURNAL2,KELTRANS) VALUES(" + AddIdIndex.ToString() + "," + NOJURNAL2.ToString() + "," + KelTrnas.ToString() + ")");
+                FirebirdAccess.RunQuery("INSERT INTO NOJURNAL2(NOINDEX,NOJURNAL2,KELTRANS) VALUES(" + AddIdIndex.ToString() + "," + NOJURNAL2.ToString() + "," + KelTrans.ToString() + ")");
             }
         }
 

@@ -73,8 +73,8 @@ namespace RallaRen.Tests
             Assert.Equal(43, MyFunction.GetNomorRef(3));
             Assert.Equal("44", FirebirdAccess.GetFieldResult("select NOJURNAL from NOJURNAL where KELTRANS = 3", "NOJURNAL"));
 
-            MyFunction.InsertNoJurgal(3, 7);
-            MyFunction.InsertNoJurgal(3, 8);
+            MyFunction.InsertNoJurnal2(3, 7);
+            MyFunction.InsertNoJurnal2(3, 8);
             Assert.Equal(8, MyFunction.GetNomorRef(3));
             Assert.Equal(44, MyFunction.GetNomorRef(3));
             MyFunction.UpdateNojurnal(3);
