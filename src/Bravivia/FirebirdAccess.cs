@@ -50,12 +50,12 @@ namespace Bravivia
 
         public static void OpenFb()
         {
-            FbConnection connectio = new FbConnection();
-            connectio.ConnectionString = MyDB.ConStr;
-            if (connectio == null )
+            FbConnection connection = new FbConnection();
+            connection.ConnectionString = MyDB.ConStr;
+            if (connection == null )
             {
-                connectio = new FbConnection(MyDB.ConStr);
-                connectio.Open();
+                connection = new FbConnection(MyDB.ConStr);
+                connection.Open();
             }
         }
         public static void CloseFb()
@@ -116,12 +116,12 @@ namespace Bravivia
         {
             try
             {
-                FbBackup restoreSvc = new FbBackup();
+                FbBackup backupSvc = new FbBackup();
                 FbBackupFile bkpFile = new FbBackupFile(@Location, 12485);
-                restoreSvc.ConnectionString = MyDB.ConStr;
-                restoreSvc.BackupFiles.Add(bkpFile);
-                restoreSvc.Verbose = true;
-                restoreSvc.Execute();
+                backupSvc.ConnectionString = MyDB.ConStr;
+                backupSvc.BackupFiles.Add(bkpFile);
+                backupSvc.Verbose = true;
+                backupSvc.Execute();
                 MessageBox.Show("Database telah di backup");
             }
             catch (FbException fe)
@@ -204,11 +204,11 @@ namespace Bravivia
             return true;
         }
 
-        public static string MyLookup(string FieldName, string TableName, string FieldSearch, string FiledSearchValue)
+        public static string MyLookup(string FieldName, string TableName, string FieldSearch, string FieldSearchValue)
         {
             string sqlresult = "";
             string sql = "";
-            sql = "Select " + FieldName + " from " + TableName + " Where " + FieldSearch + " = '" + EscapeSql(FiledSearchValue) + "'";
+            sql = "Select " + FieldName + " from " + TableName + " Where " + FieldSearch + " = '" + EscapeSql(FieldSearchValue) + "'";
             using (FbConnection fb = new FbConnection(MyDB.ConStr))
             {
                 try

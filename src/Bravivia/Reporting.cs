@@ -163,9 +163,9 @@ namespace Bravivia
             return SetupProgram.GetStrValueSetupProgram("POS_FooterStruk");
         }
 
-        public static string MyLookup(string FieldName, string TableName, string FieldSearch, string FiledSearchValue)
+        public static string MyLookup(string FieldName, string TableName, string FieldSearch, string FieldSearchValue)
         {
-            return FirebirdAccess.MyLookup(FieldName, TableName, FieldSearch, FiledSearchValue);
+            return FirebirdAccess.MyLookup(FieldName, TableName, FieldSearch, FieldSearchValue);
         }
         public static string GetFieldResult(string sql, string FieldResult)
         {
