@@ -79,7 +79,7 @@ namespace Bravivia
                     varAcc.PeriodeTahunAcc = MyConvert.ToInt32(cr["PERIODYEAR"].ToString());
                     varAcc.PeriodeTahunAwal = MyConvert.ToInt32(cr["CREATEDATAYEAR"].ToString());
                     Variables.DefaultDept = MyConvert.ToInt32(cr["DEFAULTDEPT"].ToString());
-                    Variables.DefaultCurrencyID = (string)cr["CURRENCYID"].ToString();
+                    Variables.DefaultCurrencyID = cr["CURRENCYID"].ToString();
                 }
 
                 // Quotes in the currency id are doubled by SqlText before it goes into the SQL
@@ -87,9 +87,9 @@ namespace Bravivia
                 DataTable dtc = FirebirdAccess.GetDataTable("select * from Currency where noindex ='" + SqlText(Variables.DefaultCurrencyID) + "'");
                 foreach (DataRow r in dtc.Rows)
                 {
-                    Variables.DefaultCurrencyCode = (string)r["CURRENCYCODE"].ToString();
-                    Variables.DefaultCurrencyName = (string)r["CURRENCYNAME"].ToString();
-                    Variables.DefaultCurrencySymbol = (string)r["CURRENCYSYMBOL"].ToString();
+                    Variables.DefaultCurrencyCode = r["CURRENCYCODE"].ToString();
+                    Variables.DefaultCurrencyName = r["CURRENCYNAME"].ToString();
+                    Variables.DefaultCurrencySymbol = r["CURRENCYSYMBOL"].ToString();
                 }
 
                 // This is only a first default; SettingDefaultGudang can replace it from the ini

@@ -299,10 +299,10 @@ namespace RallaRen
             this.dataGridView1.Columns["KETERANGAN"].HeaderText = "Keterangan";
             this.dataGridView1.Columns["TOTAL_PEMBELIAN"].HeaderText = "Total";
 
-            this.dataGridView1.Columns["TANGGAL"].FillWeight = (float)100;
-            this.dataGridView1.Columns["NOREF"].FillWeight = (float)100;
-            this.dataGridView1.Columns["KETERANGAN"].FillWeight = (float)200;
-            this.dataGridView1.Columns["TOTAL_PEMBELIAN"].FillWeight = (float)100;
+            this.dataGridView1.Columns["TANGGAL"].FillWeight = 100F;
+            this.dataGridView1.Columns["NOREF"].FillWeight = 100F;
+            this.dataGridView1.Columns["KETERANGAN"].FillWeight = 200F;
+            this.dataGridView1.Columns["TOTAL_PEMBELIAN"].FillWeight = 100F;
 
             // Totals use the shared currency format and are right-aligned like the header.
             this.dataGridView1.Columns["TOTAL_PEMBELIAN"].DefaultCellStyle.Format = MyFunction.FormatCurr();
@@ -363,10 +363,10 @@ namespace RallaRen
             this.dataGridView1.Columns["KETERANGAN"].HeaderText = "Keterangan";
             this.dataGridView1.Columns["TOTAL_PEMBELIAN"].HeaderText = "Total";
 
-            this.dataGridView1.Columns["TANGGAL"].FillWeight = (float)100;
-            this.dataGridView1.Columns["NOREF"].FillWeight = (float)100;
-            this.dataGridView1.Columns["KETERANGAN"].FillWeight = (float)200;
-            this.dataGridView1.Columns["TOTAL_PEMBELIAN"].FillWeight = (float)100;
+            this.dataGridView1.Columns["TANGGAL"].FillWeight = 100F;
+            this.dataGridView1.Columns["NOREF"].FillWeight = 100F;
+            this.dataGridView1.Columns["KETERANGAN"].FillWeight = 200F;
+            this.dataGridView1.Columns["TOTAL_PEMBELIAN"].FillWeight = 100F;
 
             this.dataGridView1.Columns["TOTAL_PEMBELIAN"].DefaultCellStyle.Format = MyFunction.FormatCurr();
             this.dataGridView1.Columns["TOTAL_PEMBELIAN"].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;

@@ -130,7 +130,6 @@ namespace BriviVan.Data_Master
                 try
                 {
                     noindex = this.dataGridView1.Rows[currentCellAddress].Cells["noindex"].Value.ToString();
-                    gudang = gudang;
                     base.DialogResult = DialogResult.OK;
                 }
                 catch (Exception exception)
@@ -288,27 +287,27 @@ namespace BriviVan.Data_Master
                         str = "Tambah Baru";
                         break;
 
-                    case 0x12d:
+                    case 301:
                         str = "Edit";
                         break;
 
-                    case 0x12e:
+                    case 302:
                         str = "Hapus";
                         break;
 
-                    case 0x12f:
+                    case 303:
                         str = "Filter";
                         break;
 
-                    case 0x130:
+                    case 304:
                         str = "Update";
                         break;
 
-                    case 0x131:
+                    case 305:
                         str = "Tutup";
                         break;
 
-                    case 0x13b:
+                    case 315:
                         str = "Cari";
                         break;
 
@@ -316,7 +315,7 @@ namespace BriviVan.Data_Master
                         str = "Batal";
                         break;
 
-                    case 0x141:
+                    case 321:
                         str = "Ok";
                         break;
                 }
@@ -980,7 +979,7 @@ namespace BriviVan.Data_Master
                 {
                     if (control.Tag == "350")
                     {
-                        control.Height = 0x23;
+                        control.Height = 35;
                         control.BackColor = MyFunction.HexStringToColor("#" + file.IniReadValue("Color", "PanelEditFrontData"));
                     }
                     if (control.Tag == "325")
