@@ -784,7 +784,7 @@ namespace Bravivia
 
                 switch (_KodeTrans)
                 {
-                    #region AdjustmentIn
+                    #region Adjustment
                     case 5:
                     case 51:
                         if (MyConvert.ToDouble(r["jumlah"].ToString()) > 0)

@@ -9,9 +9,9 @@ namespace Bravivia
     public string path;
 
     /// <summary>
-    /// API Function to read the RWINI File
+    /// API Function to read the INI File
     /// </summary>
-    /// <param name="lpAppName">RWINI Category Name</param>
+    /// <param name="lpAppName">INI Category Name</param>
     /// <param name="lpKeyName">Key Name to Read From, can be NULL</param>
     /// <param name="lpDefault">Default Value</param>
     /// <param name="lpReturnString">Returned buffer to receive the String</param> 
@@ -22,9 +22,9 @@ namespace Bravivia
     static extern int GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault,
                                                 [In, Out] char[] lpReturnString, int nSize, string lpFilename);
     /// <summary>
-    /// API Function to write value to the RWINI File
+    /// API Function to write value to the INI File
     /// </summary>
-    /// <param name="lpAppName">RWINI Category Name</param>
+    /// <param name="lpAppName">INI Category Name</param>
     /// <param name="lpKeyName">Key to Write to, can be NULL</param>
     /// <param name="lpString">Value to Write</param>
     /// <param name="lpFilename">Filename to Write</param>
@@ -44,7 +44,7 @@ namespace Bravivia
         //Returned string
         char[] tmp = new string(' ', 1024).ToCharArray();
 
-        //Read the RWINI value
+        //Read the INI value
         GetPrivateProfileString(category, key, "", tmp, 1024, filename);
 
         return new string(tmp).Split('\0')[0];
